@@ -273,14 +273,14 @@ namespace MusteriYonetimi
             pictureBoxResimAyar.ImageLocation = dialog1.FileName;
             if (File.Exists(dialog1.FileName))
             {
-                string path = Directory.GetCurrentDirectory() + @"\Resim";
+                string path = Path.Combine(Directory.GetCurrentDirectory(), "Resim");
                 if (!Directory.Exists(path))
                 {
                     Directory.CreateDirectory(path);
                 }
                 var rastgele = Public.RastgeleSayiOlustur(0, 5000000) + "" + ".jpg";
-                File.Copy(dialog1.FileName, path + "\\" + rastgele, true);
-                textBoxAyarResim.Text = path + "\\" + rastgele;
+                File.Copy(dialog1.FileName, Path.Combine(path, rastgele), true);
+                textBoxAyarResim.Text = Path.Combine(path, rastgele);
             }
 
         }

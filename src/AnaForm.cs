@@ -118,7 +118,7 @@ namespace MusteriYonetimi
                 {
                     ServisPersonelAd = null;
                 }
-                List<DaSiparisTek> DaList = new DaSiparisTek().HepsiniGetir(Telefon: "Telefon", ServisPersonelAd: ServisPersonelAd);
+                List<DaSiparisTek> DaList = new DaSiparisTek().HepsiniGetir(Tip: "Telefon", ServisPersonelAd: ServisPersonelAd);
                 // "No Servis" loads every order with no staff filter, then drops those currently
                 // out for delivery.
                 if (comboBoxSiparislerPersonel.Text == "No Servis")
@@ -409,7 +409,7 @@ namespace MusteriYonetimi
                     // is deleted first. The order list is fetched before the customer's orders are
                     // deleted, so their item rows can still be removed by ID afterwards.
                     new DaMusteri().Sil(Convert.ToInt32(dataGridViewMusteriler.SelectedRows[0].Cells[0].Value));
-                    List<DaSiparisTek> TekSiparisList = new DaSiparisTek().HepsiniGetir(Telefon: "Telefon", MusteriID: Convert.ToInt32(dataGridViewMusteriler.SelectedRows[0].Cells[0].Value));
+                    List<DaSiparisTek> TekSiparisList = new DaSiparisTek().HepsiniGetir(Tip: "Telefon", MusteriID: Convert.ToInt32(dataGridViewMusteriler.SelectedRows[0].Cells[0].Value));
                     new DaSiparisTek().SilMusteriID(Convert.ToInt32(dataGridViewMusteriler.SelectedRows[0].Cells[0].Value));
                     foreach (var tek in TekSiparisList)
                     {

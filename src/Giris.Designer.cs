@@ -1,5 +1,5 @@
 using MusteriYonetimi.DataAccess;
-using SimpleHttpServer;
+using static MusteriYonetimi.SimpleHttpServer;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

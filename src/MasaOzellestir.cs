@@ -37,7 +37,7 @@ namespace MusteriYonetimi
         private void MasaOzellestir_Load(object sender, EventArgs e)
         {
             this.labelBaslik.Text = this.MasaAdi + " Özelleştir";
-            List<DaMasaOzellestirme> kayitlar = new DaMasaOzellestirme().HepsiniGetir(new int?(), this.MasaAdi, (string)null, (int?)null);
+            List<DaMasaOzellestirme> kayitlar = new DaMasaOzellestirme().HepsiniGetir(new int?(), this.MasaAdi, (string)null, (string)null);
             this.textBoxEskiAdi.Text = this.MasaAdi;
             if (kayitlar.Count > 0)
             {
@@ -92,7 +92,7 @@ namespace MusteriYonetimi
                 {
                     // The saved entry is fetched again at save time instead of reusing the one
                     // read in Load; [0] assumes it still exists.
-                    DaMasaOzellestirme masaOzellestirme = new DaMasaOzellestirme().HepsiniGetir(new int?(), this.MasaAdi, (string)null, (int?)null)[0];
+                    DaMasaOzellestirme masaOzellestirme = new DaMasaOzellestirme().HepsiniGetir(new int?(), this.MasaAdi, (string)null, (string)null)[0];
                     masaOzellestirme.GrupAdi = this.comboBoxGrup.Text;
                     masaOzellestirme.YeniAdi = this.textBoxYeniAdi.Text;
                     new DaMasaOzellestirme().Guncelle(masaOzellestirme);

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using MusteriYonetimi.DataAccess;
 using System.IO;
 using System.Drawing.Printing;
-using MusteriYonetimi.Controller;
 
 namespace MusteriYonetimi
 {
@@ -138,7 +137,7 @@ namespace MusteriYonetimi
                 // working directory; if that is absent too, the Bitmap constructor throws.
                 if (!File.Exists(stok.Resim))
                 {
-                    stok.Resim = Directory.GetCurrentDirectory() + @"\Resim\ResimYok.png";
+                    stok.Resim = Path.Combine(Directory.GetCurrentDirectory(), "Resim", "ResimYok.png");
                 }
 
                 // The ImageList keeps its own copy of the image, so the bitmap can be disposed

@@ -375,7 +375,7 @@ namespace MusteriYonetimi
                                 {
                                     if (!File.Exists(d.Resim))
                                     {
-                                        d.Resim = Public.AktifDizinGetCurrentDirectory + "\\\\Resim\\ResimYok.png";
+                                        d.Resim = Path.Combine(Public.AktifDizinGetCurrentDirectory, "Resim", "ResimYok.png");
                                     }
 
                                     Bitmap bmp = new Bitmap(d.Resim);
@@ -556,7 +556,7 @@ namespace MusteriYonetimi
             {
                 string data = inputData.ReadToEnd();
 
-                string ResimKaydet = Public.AktifDizinGetCurrentDirectory + "\\resim\\" + p.http_url.Replace("/Resim/", "") + ".jpg";
+                string ResimKaydet = Path.Combine(Public.AktifDizinGetCurrentDirectory, "Resim", p.http_url.Replace("/Resim/", "") + ".jpg");
                 inputData.BaseStream.Seek(0, SeekOrigin.Begin);
                 Image image = Image.FromStream(inputData.BaseStream);
                 image.Save(ResimKaydet, System.Drawing.Imaging.ImageFormat.Jpeg);

@@ -37,7 +37,7 @@ namespace MusteriYonetimi.DataAccess
 
         public List<DaAyar> HepsiniGetirDbVersiyon(int? ID)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
 
             string Sorgu = "Select DbVersiyon,ID From Ayar";
 
@@ -53,8 +53,8 @@ namespace MusteriYonetimi.DataAccess
                     while (oku.Read())
                     {
                         DaAyar item = new DaAyar();
-                        item.ID = Convert.ToInt32(Public.ToEmpty(oku["ID"]));
-                        item.DbVersiyon = Convert.ToInt32(Public.ToEmpty(oku["DbVersiyon"]));
+                        item.ID = Convert.ToInt32(Settings.ToEmpty(oku["ID"]));
+                        item.DbVersiyon = Convert.ToInt32(Settings.ToEmpty(oku["DbVersiyon"]));
                         liste.Add(item);
                     }
                 }
@@ -73,9 +73,9 @@ namespace MusteriYonetimi.DataAccess
         }
 
 
-        public List<DaAyar> HepsiniGetir(int? ID)
+        public List<DaAyar> HepsiniGetir(int? ID = null)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             string Sorgu = "Select * From Ayar";
             List<DaAyar> liste = new List<DaAyar>();
 
@@ -91,32 +91,32 @@ namespace MusteriYonetimi.DataAccess
                     while (oku.Read())
                     {
                         DaAyar item = new DaAyar();
-                        item.ID = Convert.ToInt32(Public.ToEmpty(oku["ID"]));
-                        item.DbVersiyon = Convert.ToInt32(Public.ToEmpty(oku["DbVersiyon"]));
-                        item.IsletmeAdi = Convert.ToString(Public.ToEmpty(oku["IsletmeAdi"]));
-                        item.ProgramDurum = Convert.ToString(Public.ToEmpty(oku["ProgramDurum"]));
-                        item.LisansKodu = Convert.ToString(Public.ToEmpty(oku["LisansKodu"]));
-                        item.YeniSurumOldugundaUyar = Convert.ToBoolean(Public.ToEmpty(oku["YeniSurumOldugundaUyar"]));
-                        item.GuncellemeAktif = Convert.ToBoolean(Public.ToEmpty(oku["GuncellemeAktif"]));
-                        item.LisansBaslamaTarih = Convert.ToString(Public.ToEmpty(oku["LisansBaslamaTarih"]));
-                        item.LisansBitisTarih = Convert.ToString(Public.ToEmpty(oku["LisansBitisTarih"]));
-                        item.LisansKonrolTarih = Convert.ToString(Public.ToEmpty(oku["LisansKonrolTarih"]));
-                        item.MacAdres = Convert.ToString(Public.ToEmpty(oku["MacAdres"]));
-                        item.Telefon = Convert.ToString(Public.ToEmpty(oku["Telefon"]));
-                        item.Adres = Convert.ToString(Public.ToEmpty(oku["Adres"]));
-                        item.CallerIdComPort = Convert.ToString(Public.ToEmpty(oku["CallerIdComPort"]));
-                        item.GuncellemeleriKontrolEt = Convert.ToBoolean(Public.ToEmpty(oku["GuncellemeleriKontrolEt"]));
-                        item.Yazici = Convert.ToString(Public.ToEmpty(oku["Yazici"]));
-                        item.MasaSayisi = Convert.ToInt32(Public.ToEmpty(oku["MasaSayisi"]));
-                        item.MobilSistemAktif = Convert.ToBoolean(Public.ToEmpty(oku["MobilSistemAktif"]));
-                        item.YedeklemeKlasor = Convert.ToString(Public.ToEmpty(oku["YedeklemeKlasor"]));
-                        item.CallerIdCihazi = Convert.ToString(Public.ToEmpty(oku["CallerIdCihazi"]));
-                        item.Logo = Convert.ToString(Public.ToEmpty(oku["Logo"]));
-                        item.SmsServer = Convert.ToString(Public.ToEmpty(oku["SmsServer"]));
-                        item.CokluYaziciAktif = Convert.ToBoolean(Public.ToEmpty(oku["CokluYaziciAktif"]));
-                        item.CokluYazici1 = Convert.ToString(Public.ToEmpty(oku["CokluYazici1"]));
-                        item.CokluYazici2 = Convert.ToString(Public.ToEmpty(oku["CokluYazici2"]));
-                        item.Sektor = Convert.ToString(Public.ToEmpty(oku["Sektor"]));
+                        item.ID = Convert.ToInt32(Settings.ToEmpty(oku["ID"]));
+                        item.DbVersiyon = Convert.ToInt32(Settings.ToEmpty(oku["DbVersiyon"]));
+                        item.IsletmeAdi = Convert.ToString(Settings.ToEmpty(oku["IsletmeAdi"]));
+                        item.ProgramDurum = Convert.ToString(Settings.ToEmpty(oku["ProgramDurum"]));
+                        item.LisansKodu = Convert.ToString(Settings.ToEmpty(oku["LisansKodu"]));
+                        item.YeniSurumOldugundaUyar = Convert.ToBoolean(Settings.ToEmpty(oku["YeniSurumOldugundaUyar"]));
+                        item.GuncellemeAktif = Convert.ToBoolean(Settings.ToEmpty(oku["GuncellemeAktif"]));
+                        item.LisansBaslamaTarih = Convert.ToString(Settings.ToEmpty(oku["LisansBaslamaTarih"]));
+                        item.LisansBitisTarih = Convert.ToString(Settings.ToEmpty(oku["LisansBitisTarih"]));
+                        item.LisansKonrolTarih = Convert.ToString(Settings.ToEmpty(oku["LisansKonrolTarih"]));
+                        item.MacAdres = Convert.ToString(Settings.ToEmpty(oku["MacAdres"]));
+                        item.Telefon = Convert.ToString(Settings.ToEmpty(oku["Telefon"]));
+                        item.Adres = Convert.ToString(Settings.ToEmpty(oku["Adres"]));
+                        item.CallerIdComPort = Convert.ToString(Settings.ToEmpty(oku["CallerIdComPort"]));
+                        item.GuncellemeleriKontrolEt = Convert.ToBoolean(Settings.ToEmpty(oku["GuncellemeleriKontrolEt"]));
+                        item.Yazici = Convert.ToString(Settings.ToEmpty(oku["Yazici"]));
+                        item.MasaSayisi = Convert.ToInt32(Settings.ToEmpty(oku["MasaSayisi"]));
+                        item.MobilSistemAktif = Convert.ToBoolean(Settings.ToEmpty(oku["MobilSistemAktif"]));
+                        item.YedeklemeKlasor = Convert.ToString(Settings.ToEmpty(oku["YedeklemeKlasor"]));
+                        item.CallerIdCihazi = Convert.ToString(Settings.ToEmpty(oku["CallerIdCihazi"]));
+                        item.Logo = Convert.ToString(Settings.ToEmpty(oku["Logo"]));
+                        item.SmsServer = Convert.ToString(Settings.ToEmpty(oku["SmsServer"]));
+                        item.CokluYaziciAktif = Convert.ToBoolean(Settings.ToEmpty(oku["CokluYaziciAktif"]));
+                        item.CokluYazici1 = Convert.ToString(Settings.ToEmpty(oku["CokluYazici1"]));
+                        item.CokluYazici2 = Convert.ToString(Settings.ToEmpty(oku["CokluYazici2"]));
+                        item.Sektor = Convert.ToString(Settings.ToEmpty(oku["Sektor"]));
                         liste.Add(item);
                     }
                 }
@@ -138,7 +138,7 @@ namespace MusteriYonetimi.DataAccess
         public void DbVersiyonGuncelle(int Versiyon)
         {
 
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
 
             try
             {
@@ -170,7 +170,7 @@ WHERE
 
         public void Guncelle(DaAyar Veri)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
 
             try
             {

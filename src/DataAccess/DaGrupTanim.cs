@@ -16,7 +16,7 @@ namespace MusteriYonetimi.DataAccess
 
         public void Ekle(DaGrupTanim Veri)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             try
             {
                 string SqlEkle = @"
@@ -53,7 +53,7 @@ VALUES
 
         public List<DaGrupTanim> HepsiniGetir(int? ID, string Tip)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             string Sorgu = "Select * From GRUPTANIM WHERE 1=1";
 
             if (ID.HasValue)
@@ -85,9 +85,9 @@ VALUES
                     while (oku.Read())
                     {
                         DaGrupTanim item = new DaGrupTanim();
-                        item.ID = Convert.ToInt32(Public.ToEmpty(oku["ID"]));
-                        item.Adi = Convert.ToString(Public.ToEmpty(oku["Adi"]));
-                        item.Tip = Convert.ToString(Public.ToEmpty(oku["Tip"]));
+                        item.ID = Convert.ToInt32(Settings.ToEmpty(oku["ID"]));
+                        item.Adi = Convert.ToString(Settings.ToEmpty(oku["Adi"]));
+                        item.Tip = Convert.ToString(Settings.ToEmpty(oku["Tip"]));
                         liste.Add(item);
                     }
                 }
@@ -108,7 +108,7 @@ VALUES
 
         public void Guncelle(DaGrupTanim Veri)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             try
             {
                 string SqlEkle = @"
@@ -146,7 +146,7 @@ WHERE
 
         public void Sil(int? ID)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             try
             {
 

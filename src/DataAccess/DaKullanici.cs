@@ -18,7 +18,7 @@ namespace MusteriYonetimi.DataAccess
 
         public void Ekle(DaKullanici Veri)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             try
             {
                 string SqlEkle = @"
@@ -57,7 +57,7 @@ VALUES
 
         public List<DaKullanici> HepsiniGetir(int? ID, string KullaniciAdi, string Sifre)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             string Sorgu = "Select * From Kullanici WHERE 1=1";
 
             if (ID.HasValue)
@@ -99,11 +99,11 @@ VALUES
                     while (oku.Read())
                     {
                         DaKullanici item = new DaKullanici();
-                        item.ID = Convert.ToInt32(Public.ToEmpty(oku["ID"]));
-                        item.KullaniciAdi = Convert.ToString(Public.ToEmpty(oku["KullaniciAdi"]));
-                        item.Sifre = Convert.ToString(Public.ToEmpty(oku["Sifre"]));
-                        item.Yetki = Convert.ToString(Public.ToEmpty(oku["Yetki"]));
-                        item.SonGirisTarihi = Convert.ToString(Public.ToEmpty(oku["SonGirisTarihi"]));
+                        item.ID = Convert.ToInt32(Settings.ToEmpty(oku["ID"]));
+                        item.KullaniciAdi = Convert.ToString(Settings.ToEmpty(oku["KullaniciAdi"]));
+                        item.Sifre = Convert.ToString(Settings.ToEmpty(oku["Sifre"]));
+                        item.Yetki = Convert.ToString(Settings.ToEmpty(oku["Yetki"]));
+                        item.SonGirisTarihi = Convert.ToString(Settings.ToEmpty(oku["SonGirisTarihi"]));
                         liste.Add(item);
                     }
                 }
@@ -124,7 +124,7 @@ VALUES
 
         public void Guncelle(DaKullanici Veri)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             try
             {
                 string SqlEkle = @"
@@ -167,7 +167,7 @@ WHERE
 
         public void Sil(int? ID)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             try
             {
 

@@ -13,7 +13,7 @@ namespace MusteriYonetimi.DataAccess
 
         public void Ekle(DaMasaOzellestirme Veri)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             try
             {
                 string SqlEkle = @"
@@ -47,7 +47,7 @@ VALUES
 
         public List<DaMasaOzellestirme> HepsiniGetir(int? ID, string EskiAdi, string YeniAdi, string GrupAdi)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             string Sorgu = "Select * From MasaOzellestirme WHERE 1=1";
 
             if (ID.HasValue)
@@ -98,10 +98,10 @@ VALUES
                     while (oku.Read())
                     {
                         DaMasaOzellestirme item = new DaMasaOzellestirme();
-                        item.ID = Convert.ToInt32(Public.ToEmpty(oku["ID"]));
-                        item.EskiAdi = Convert.ToString(Public.ToEmpty(oku["EskiAdi"]));
-                        item.YeniAdi = Convert.ToString(Public.ToEmpty(oku["YeniAdi"]));
-                        item.GrupAdi = Convert.ToString(Public.ToEmpty(oku["GrupAdi"]));
+                        item.ID = Convert.ToInt32(Settings.ToEmpty(oku["ID"]));
+                        item.EskiAdi = Convert.ToString(Settings.ToEmpty(oku["EskiAdi"]));
+                        item.YeniAdi = Convert.ToString(Settings.ToEmpty(oku["YeniAdi"]));
+                        item.GrupAdi = Convert.ToString(Settings.ToEmpty(oku["GrupAdi"]));
 
                         liste.Add(item);
                     }
@@ -122,7 +122,7 @@ VALUES
 
         public void Guncelle(DaMasaOzellestirme Veri)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             try
             {
                 string SqlEkle = @"
@@ -162,7 +162,7 @@ WHERE
 
         public void Sil(int? ID)
         {
-            OleDbConnection Baglanti = Yardimci.BaglantiAc(Properties.Settings.Default.VeritabaniSistem);
+            OleDbConnection Baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             try
             {
 

@@ -66,7 +66,7 @@ VALUES
         /// Every filter is optional: null or empty arguments add no condition, so passing all nulls
         /// returns the whole table ordered by Sira.
         /// </summary>
-        public List<DaStok> HepsiniGetir(int? ID, string Adi, string GrupAdi, int? GrupID)
+        public List<DaStok> HepsiniGetir(int? ID = null, string Adi = null, string GrupAdi = null, int? GrupID = null)
         {
             OleDbConnection baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             // WHERE 1=1 lets each optional filter below be appended uniformly with " AND ...".

@@ -1,0 +1,79 @@
+using System.Linq;
+using MusteriYonetimi.DataAccess;
+using Xunit;
+
+namespace MusteriYonetimi.Tests
+{
+    /// <summary>The given data classes on the database the program builds at start.</summary>
+    public class VeritabaniTests
+    {
+        [Fact]
+        public void DbAlanOlustur_TabloVeAlaniBirKezOlusturur()
+        {
+            TestDb.Yeni();
+
+            DbAlanOlustur.TableCount("Deneme");
+            DbAlanOlustur.TableCount("DENEME");
+            DbAlanOlustur.AlterTable("Deneme", "Adi", "TEXT(255)");
+            DbAlanOlustur.AlterTable("Deneme", "Adi", "TEXT(255)");
+            DbAlanOlustur.AlterTable("Deneme", "Aktif", "YESNO DEFAULT 0");
+
+            Assert.Equal(new[] { "ID", "Adi", "Aktif" }, DbAlanOlustur.GetListField("Deneme").Select(a => a.Field));
+            Assert.True(DbAlanOlustur.getTables("deneme"));
+            Assert.False(DbAlanOlustur.getTables("Yok"));
+
+            // A second start's schema update changes nothing and keeps the rows.
+            Public.DbGuncelleme();
+            Assert.Single(new DaAyar().HepsiniGetir());
+            Assert.Single(new DaKullanici().HepsiniGetir(null, null, null));
+        }
+
+        [Fact]
+        public void DaGrupTanim_EkleVeTipeGoreGetir()
+        {
+            TestDb.Yeni();
+            new DaGrupTanim().Ekle(new DaGrupTanim { Adi = "Tatlılar", Tip = "Stok" });
+            new DaGrupTanim().Ekle(new DaGrupTanim { Adi = "Bahçe", Tip = "Masa" });
+            new DaGrupTanim().Ekle(new DaGrupTanim { Adi = "Balkon", Tip = "Masa" });
+
+            var masa = new DaGrupTanim().HepsiniGetir(null, "Masa");
+            Assert.Equal(new[] { "Bahçe", "Balkon" }, masa.Select(g => g.Adi));
+            Assert.All(masa, g => Assert.Equal("Masa", g.Tip));
+
+            var hepsi = new DaGrupTanim().HepsiniGetir(null, null);
+            Assert.Equal(3, hepsi.Select(g => g.ID).Distinct().Count());
+            var tatli = new DaGrupTanim().HepsiniGetir(hepsi.Single(g => g.Tip == "Stok").ID, null);
+            Assert.Equal("Tatlılar", tatli.Single().Adi);
+        }
+
+        [Fact]
+        public void DaStok_AdiParcasiGrupVeSira()
+        {
+            TestDb.Yeni();
+            DaStok stok = new DaStok();
+            stok.Ekle(new DaStok { Adi = "Kalem", Fiyat = 2.5, Sira = 3, GrupAdi = "Kırtasiye" });
+            stok.Ekle(new DaStok { Adi = "Silgi", Fiyat = 1, Sira = 1, GrupAdi = "Kırtasiye" });
+            stok.Ekle(new DaStok { Adi = "Kalemlik", Fiyat = 10.75, Sira = 2, GrupAdi = "Ofis" });
+
+            Assert.Equal(new[] { "Silgi", "Kalemlik", "Kalem" }, stok.HepsiniGetir().Select(s => s.Adi));
+            Assert.Equal(new[] { "Kalemlik", "Kalem" }, stok.HepsiniGetir(Adi: "kal").Select(s => s.Adi));
+            Assert.Equal(new[] { 10.75, 2.5 }, stok.HepsiniGetir(Adi: "kal").Select(s => s.Fiyat));
+
+            // GrupAdi and Adi together: both bind by position, in the order they appear.
+            Assert.Equal("Kalem", stok.HepsiniGetir(Adi: "kal", GrupAdi: "Kırtasiye").Single().Adi);
+            Assert.Empty(stok.HepsiniGetir(Adi: "Silgi", GrupAdi: "Ofis"));
+        }
+
+        [Fact]
+        public void DaKullanici_GirisSifreninSifrelisiyleBulunur()
+        {
+            TestDb.Yeni();
+            DaKullanici k = new DaKullanici();
+
+            var bulunan = k.HepsiniGetir(null, "BRAVAVIO", Public.SifreleEncryptToBase64("BRAVAVIO"));
+            Assert.Equal("0", bulunan.Single().Yetki);
+            Assert.Empty(k.HepsiniGetir(null, "BRAVAVIO", Public.SifreleEncryptToBase64("YANLIS")));
+            Assert.Empty(k.HepsiniGetir(null, "BASKASI", Public.SifreleEncryptToBase64("BRAVAVIO")));
+        }
+    }
+}
