@@ -140,10 +140,10 @@ namespace MusteriYonetimi
                     stok.Resim = Path.Combine(Directory.GetCurrentDirectory(), "Resim", "ResimYok.png");
                 }
 
-                // The ImageList keeps its own copy of the image, so the bitmap can be disposed
-                // right after adding; this also releases the file lock.
+                // The ImageList gets a copy of the image (Mono's reads it only when it draws), so
+                // the bitmap can be disposed right after adding; this also releases the file lock.
                 Bitmap B = new Bitmap(stok.Resim);
-                imageListStok.Images.Add(B);
+                imageListStok.Images.Add(new Bitmap(B));
                 B.Dispose();
 
                 ListViewItem L = new ListViewItem();
@@ -177,7 +177,7 @@ namespace MusteriYonetimi
                 // The tile's Name holds the stock ID as text, and this looks it up in StokList
                 // from the last StokGetir call; if a refilter has dropped that product in the
                 // meantime, the indexer throws.
-                DaStok Stok = StokList.Where(t => t.ID == Convert.ToInt32(listViewStoklar.SelectedItems[0].SubItems[0].Name)).ToList()[0];
+                DaStok Stok = StokList.Where(t => t.ID == Convert.ToInt32(listViewStoklar.SelectedItems[0].Name)).ToList()[0];
                 if (SiparisList.Where(t => t.ID == Stok.ID).ToList().Count > 0)
                 {
                     // The same product clicked again raises its quantity by one instead of adding

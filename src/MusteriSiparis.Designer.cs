@@ -152,10 +152,10 @@ namespace MusteriYonetimi
             // 
             // radioButtonAdres1
             // 
-            this.radioButtonAdres1.AutoSize = true;
             this.radioButtonAdres1.Checked = true;
             this.radioButtonAdres1.Location = new System.Drawing.Point(8, 46);
             this.radioButtonAdres1.Name = "radioButtonAdres1";
+            this.radioButtonAdres1.Size = new System.Drawing.Size(80, 24);
             this.radioButtonAdres1.TabIndex = 3;
             this.radioButtonAdres1.Text = "Adres 1";
             // 
@@ -169,9 +169,9 @@ namespace MusteriYonetimi
             // 
             // radioButtonAdres2
             // 
-            this.radioButtonAdres2.AutoSize = true;
             this.radioButtonAdres2.Location = new System.Drawing.Point(490, 46);
             this.radioButtonAdres2.Name = "radioButtonAdres2";
+            this.radioButtonAdres2.Size = new System.Drawing.Size(80, 24);
             this.radioButtonAdres2.TabIndex = 5;
             this.radioButtonAdres2.Text = "Adres 2";
             // 
@@ -296,8 +296,8 @@ namespace MusteriYonetimi
             // panel2
             // 
             this.panel2.BackColor = System.Drawing.Color.LightCyan;
-            this.panel2.Controls.Add(this.label7);
             this.panel2.Controls.Add(this.textBoxIskonto);
+            this.panel2.Controls.Add(this.label7);
             this.panel2.Controls.Add(this.label6);
             this.panel2.Controls.Add(this.labelToplamMikatar);
             this.panel2.Controls.Add(this.label3);

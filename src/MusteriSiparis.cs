@@ -118,9 +118,12 @@ namespace MusteriYonetimi
                     stok.Resim = Path.Combine(Directory.GetCurrentDirectory(), "Resim", "ResimYok.png");
                 }
 
-                Bitmap B = new Bitmap(stok.Resim);
-                imageListStok.Images.Add(B);
-                B.Dispose();
+                // Mono's ImageList reads an added image only when it first draws it, so it gets a
+                // copy that is never disposed; the file's bitmap is disposed to release the file.
+                using (Bitmap B = new Bitmap(stok.Resim))
+                {
+                    imageListStok.Images.Add(new Bitmap(B));
+                }
 
                 ListViewItem L = new ListViewItem();
                 L.Text = stok.Adi + "\n" + Public.ParaFormatla(stok.Fiyat) + " TL";

@@ -19,6 +19,7 @@ namespace MusteriYonetimi.Tests
         static void UrunSec(MusteriSiparis f, string adi)
         {
             ListView liste = TestDb.Alan<ListView>(f, "listViewStoklar");
+            IntPtr handle = liste.Handle; // Mono keeps no selection in a list without a handle
             foreach (ListViewItem l in liste.Items)
             {
                 l.Selected = l.Text.StartsWith(adi + "\n");
@@ -64,7 +65,7 @@ namespace MusteriYonetimi.Tests
             siparis = Assert.Single(new DaSiparisTek().HepsiniGetir(Tip: "Telefon"));
             Assert.Equal(20, siparis.ToplamTutar);
             Assert.Equal(2, siparis.Iskonto);
-            Assert.Equal(new[] { "Kahve:1", "Çay:2" }, new DaSiparis().HepsiniGetir(TekSiparisID: siparis.ID).Select(s => s.StokAdi + ":" + s.Miktar).OrderBy(s => s));
+            Assert.Equal(new[] { "Kahve:1", "Çay:2" }, new DaSiparis().HepsiniGetir(TekSiparisID: siparis.ID).Select(s => s.StokAdi + ":" + s.Miktar).OrderBy(s => s, StringComparer.Ordinal));
         }
 
         [Fact]

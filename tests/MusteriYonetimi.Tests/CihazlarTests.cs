@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using MusteriYonetimi.DataAccess;
+using Xunit;
+
+namespace MusteriYonetimi.Tests
+{
+    public class CihazlarTests
+    {
+        const string Giris = "/GirisYap/?Kadi=BRAVAVIO&Sifre=BRAVAVIO";
+
+        // The web server's own request handling on an accepted socket of a port of our own.
+        static string Iste(string yol, byte[] govde = null)
+        {
+            TcpListener dinleyici = new TcpListener(IPAddress.Loopback, 0);
+            dinleyici.Start();
+            using (TcpClient istemci = new TcpClient())
+            {
+                istemci.Connect(IPAddress.Loopback, ((IPEndPoint)dinleyici.LocalEndpoint).Port);
+                TcpClient kabul = dinleyici.AcceptTcpClient();
+                dinleyici.Stop();
+                new Thread(new SimpleHttpServer.HttpProcessor(kabul, new SimpleHttpServer.MyHttpServer(0)).process) { IsBackground = true }.Start();
+                istemci.ReceiveTimeout = 60000;
+                NetworkStream akis = istemci.GetStream();
+                string ust = (govde == null ? "GET " : "POST ") + yol + " HTTP/1.1\r\nHost: 127.0.0.1\r\n" + (govde == null ? "" : "Content-Length: " + govde.Length + "\r\n") + "\r\n";
+                akis.Write(Encoding.ASCII.GetBytes(ust), 0, ust.Length);
+                if (govde != null) akis.Write(govde, 0, govde.Length);
+                return new StreamReader(akis, Encoding.UTF8).ReadToEnd();
+            }
+        }
+
+        [Fact]
+        public void GirisSayfasiVeMasalarGruplariyla()
+        {
+            TestDb.Yeni();
+            Public.Ayar.IsletmeAdi = "Lezzet Durağı";
+            Assert.Contains("Lezzet Durağı", Iste("/"));
+
+            new DaGrupTanim().Ekle(new DaGrupTanim { Adi = "Bahçe", Tip = "Masa" });
+            new DaMasaOzellestirme().Ekle(new DaMasaOzellestirme { EskiAdi = "MASA 2", YeniAdi = "Çardak", GrupAdi = "Bahçe" });
+            string masalar = Iste(Giris);
+            Assert.Contains("LÜTFEN MASA SEÇİNİZ", masalar);
+            Assert.Contains(">Bahçe</div>", masalar);
+            Assert.Contains("MASA 1</div>", masalar);
+            Assert.Contains("Çardak</div>", masalar);
+            Assert.DoesNotContain("MASA 2", masalar);
+
+            string grup = Iste(Giris + "&MasaGruplari&" + new DaGrupTanim().HepsiniGetir(null, "Masa")[0].ID);
+            Assert.Contains("Çardak</div>", grup);
+            Assert.DoesNotContain("MASA 1</div>", grup);
+
+            string yanlis = Iste("/GirisYap/?Kadi=BRAVAVIO&Sifre=yanlis");
+            Assert.Contains("window.location=\"/\"", yanlis);
+            Assert.DoesNotContain("LÜTFEN MASA", yanlis);
+        }
+
+        [Fact]
+        public void MasaUrunleriSiparisEkleVeSil()
+        {
+            TestDb.Yeni();
+            new DaGrupTanim().Ekle(new DaGrupTanim { Adi = "İçecek", Tip = "Stok" });
+            int icecek = new DaGrupTanim().HepsiniGetir(null, "Stok")[0].ID;
+            new DaStok().Ekle(new DaStok { Adi = "Kumpir", Fiyat = 5 });
+            new DaStok().Ekle(new DaStok { Adi = "Ayran", Fiyat = 3, GrupAdi = "İçecek", GrupID = icecek });
+            DaStok kumpir = new DaStok().HepsiniGetir(Adi: "Kumpir")[0];
+            DaSiparisAyar ayar = new DaSiparisAyar().HepsiniGetir()[0];
+            ayar.MobilKullaniciSiparisEklerseSagAltUyari = ayar.MobilKullaniciSiparisEklerseSesliUyari = true;
+            new DaSiparisAyar().Guncelle(ayar);
+            Public.MobilKullaniciYeniSiparisEkledimiMesaj = "";
+            Public.MobilKullaniciSiparisEklerseSesliUyari = false;
+
+            string ekle = Giris + "&SiparisSec&MASA_3&SiparisEkle&" + kumpir.ID + "&GrupSec&0&";
+            Iste(ekle + "2");
+            Assert.Equal("MASA 3 Kumpir ekledi (BRAVAVIO)", Public.MobilKullaniciYeniSiparisEkledimiMesaj);
+            Assert.True(Public.MobilKullaniciSiparisEklerseSesliUyari);
+            Iste(ekle + "3");
+            DaSiparisTek masa = Assert.Single(new DaSiparisTek().HepsiniGetirMasa(null, null, "MASA 3", null, "Masa"));
+            DaSiparis satir = Assert.Single(new DaSiparis().HepsiniGetir(TekSiparisID: masa.ID));
+            Assert.Equal(5, satir.Miktar);
+            Assert.Equal(25, satir.ToplamTutar);
+            Assert.Equal(25, masa.ToplamTutar);
+
+            string sayfa = Iste(Giris + "&SiparisSec&MASA_3&test1&test2&GrupSec&0&1");
+            Assert.Contains("Kumpir  5 adet - 25 TL", sayfa);
+            Assert.Contains(">Ayran</div>", sayfa);
+            string grup = Iste(Giris + "&SiparisSec&MASA_3&test1&test2&GrupSec&" + icecek + "&1");
+            Assert.Contains(">Ayran</div>", grup);
+            Assert.DoesNotContain(">Kumpir</div>", grup);
+
+            Iste(Giris + "&SiparisSil&" + satir.ID);
+            Assert.Empty(new DaSiparis().HepsiniGetir(TekSiparisID: masa.ID));
+            Assert.Equal(0, new DaSiparisTek().HepsiniGetir(masa.ID)[0].ToplamTutar);
+        }
+
+        [Fact]
+        public void ResimYuklenir()
+        {
+            string eski = Directory.GetCurrentDirectory();
+            string dizin = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dizin, "Resim"));
+            try
+            {
+                Directory.SetCurrentDirectory(dizin);
+                MemoryStream png = new MemoryStream();
+                using (Bitmap bmp = new Bitmap(12, 7)) bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                Assert.StartsWith("HTTP/1.0 200 OK", Iste("/Resim/urun1", png.ToArray()));
+                using (Image resim = Image.FromFile(Path.Combine(dizin, "Resim", "urun1.jpg")))
+                    Assert.Equal(new Size(12, 7), resim.Size);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(eski);
+                Directory.Delete(dizin, true);
+            }
+        }
+
+        [Fact]
+        public void FisMetniSiparisiAnlatir()
+        {
+            TestDb.Yeni();
+            Public.Ayar.IsletmeAdi = "Lezzet Durağı";
+            MethodInfo fisMetni = typeof(Public).GetMethod("FisMetni", BindingFlags.NonPublic | BindingFlags.Static);
+            List<DaStok> urunler = new List<DaStok> { new DaStok { Adi = "Çay", Fiyat = 5, Miktar = 2 }, new DaStok { Adi = "Simit", Fiyat = 4, Miktar = 3 } };
+            DaSiparisTek siparis = new DaSiparisTek { AdSoyad = "Ayşe Kaya", Telefon = "05321234567", Adres = "Birinci Cad.", Adres2 = "İkinci Sk.", SecilenAdres = "Adres2", Iskonto = 2, SiparisNot = "Acısız", SiparisNotunuYaziciyaEkle = true };
+
+            string fis = (string)fisMetni.Invoke(null, new object[] { urunler, siparis });
+            foreach (string beklenen in new[] { "Lezzet Durağı", "Ayşe Kaya 05321234567", "İkinci Sk.", "Çay  2 x 5 = 10 TL", "Simit  3 x 4 = 12 TL", "İskonto: 2 TL", "Toplam: 20 TL", "Not: Acısız" })
+                Assert.Contains(beklenen, fis);
+            Assert.DoesNotContain("Birinci Cad.", fis);
+
+            siparis.SiparisNotunuYaziciyaEkle = false;
+            Assert.DoesNotContain("Acısız", (string)fisMetni.Invoke(null, new object[] { urunler, siparis }));
+        }
+    }
+}
