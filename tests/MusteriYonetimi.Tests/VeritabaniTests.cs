@@ -75,5 +75,23 @@ namespace MusteriYonetimi.Tests
             Assert.Empty(k.HepsiniGetir(null, "BRAVAVIO", Public.SifreleEncryptToBase64("YANLIS")));
             Assert.Empty(k.HepsiniGetir(null, "BASKASI", Public.SifreleEncryptToBase64("BRAVAVIO")));
         }
+
+        [Fact]
+        public void GirisYap_KullaniciyiEtkinlestirirVeDemoKalir()
+        {
+            TestDb.Yeni();
+            Public.AktifKullanici = null;
+            Giris giris = new Giris();
+            TestDb.Alan<System.Windows.Forms.TextBox>(giris, "textBoxKullaniciAdi").Text = "BRAVAVIO";
+            TestDb.Alan<System.Windows.Forms.TextBox>(giris, "textBoxSifre").Text = "BRAVAVIO";
+
+            TestDb.Cagir(giris, "button1GirisYap_Click", null, System.EventArgs.Empty);
+
+            Assert.Equal("BRAVAVIO", Public.AktifKullanici.KullaniciAdi);
+            Assert.NotEqual("Yok", new DaKullanici().HepsiniGetir(null, "BRAVAVIO", null).Single().SonGirisTarihi);
+            Assert.Equal("Demo", Public.SifreCozDecryptToBase64(new DaAyar().HepsiniGetir(1)[0].ProgramDurum));
+            Assert.False(string.IsNullOrEmpty(new DaAyar().HepsiniGetir(1)[0].YedeklemeKlasor));
+            System.Windows.Forms.Application.OpenForms.OfType<AnaForm>().Single().Hide();
+        }
     }
 }
