@@ -99,6 +99,7 @@ namespace MusteriYonetimi
         {
             SiparisAyarlari frm = new SiparisAyarlari();
             frm.ShowDialog();
+            frm.Dispose();
         }
         private void numericUpDownAyarlarMasaSayisi_ValueChanged(object sender, EventArgs e)
         {
@@ -121,6 +122,7 @@ namespace MusteriYonetimi
                 frm.Islem = "YeniLisansAl";
                 frm.Kapatma = "No";
                 frm.ShowDialog();
+                frm.Dispose();
             }
             else
             {
@@ -426,6 +428,7 @@ namespace MusteriYonetimi
                 Siparis.MasaAdi = listViewMasalar.SelectedItems[0].Text;
                 Siparis.Islem = "HesapKes";
                 Siparis.ShowDialog();
+                Siparis.Dispose();
             }
         }
 

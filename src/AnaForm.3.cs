@@ -113,6 +113,7 @@ namespace MusteriYonetimi
                 RaporSiparis form = new RaporSiparis();
                 form.RaporID = dataGridViewRaporlama.Rows[e.RowIndex].Cells["ID"].Value + "";
                 form.ShowDialog();
+                form.Dispose();
                 buttonRaporlama_Click(null, null);
             }
         }
@@ -158,6 +159,7 @@ namespace MusteriYonetimi
                 MasaSiparis Siparis = new MasaSiparis();
                 Siparis.MasaAdi = listViewMasalar.SelectedItems[0].Text;
                 Siparis.ShowDialog();
+                Siparis.Dispose();
                 MasalariListele(comboBoxMasalarMasaGruplari.Text);
             }
         }
@@ -176,6 +178,7 @@ namespace MusteriYonetimi
                 MasaOzellestir form = new MasaOzellestir();
                 form.MasaAdi = MasaAdi;
                 form.ShowDialog();
+                form.Dispose();
                 MasalariListele(comboBoxMasalarMasaGruplari.Text);
             }
         }

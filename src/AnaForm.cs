@@ -424,6 +424,7 @@ namespace MusteriYonetimi
         {
             Stok form = new Stok();
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void dataGridViewMusteriler_DoubleClick(object sender, EventArgs e)
@@ -601,6 +602,7 @@ namespace MusteriYonetimi
                 form.GelenVeri = Ring;
                 form.Islem = "Ekle";
                 form.ShowDialog();
+                form.Dispose();
             }
 
         }

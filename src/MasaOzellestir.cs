@@ -61,6 +61,7 @@ namespace MusteriYonetimi
             GrupTanim grupTanim = new GrupTanim();
             grupTanim.Tip = "Masa";
             int num = (int)grupTanim.ShowDialog();
+            grupTanim.Dispose();
         }
 
         private void MasaOzellestir_Activated(object sender, EventArgs e)

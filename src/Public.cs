@@ -279,6 +279,7 @@ namespace MusteriYonetimi
                 form.SiparisList = SiparisList;
                 form.SiparisTek = SiparisTek;
                 form.ShowDialog();
+                form.Dispose();
             }
             else
             {

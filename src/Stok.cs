@@ -94,6 +94,7 @@ namespace MusteriYonetimi
             GrupTanim grupTanim = new GrupTanim();
             grupTanim.Tip = "Stok";
             grupTanim.ShowDialog();
+            grupTanim.Dispose();
             GruplariGetir();
         }
 
