@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using MusteriYonetimi.DataAccess;
@@ -83,6 +85,84 @@ namespace MusteriYonetimi.Tests
 
             TestDb.Cagir(form, "MasalariListele", "Bahçe");
             Assert.Equal(new[] { "Bahçe 1" }, liste.Items.Cast<ListViewItem>().Select(i => i.Text));
+        }
+
+        [Fact]
+        public void AyarlarKaydedilirDemodaMasaSayisiBes()
+        {
+            TestDb.Yeni();
+            AnaForm form = new AnaForm();
+            TestDb.Alan<TextBox>(form, "textBoxAyarIsletmeAdi").Text = "Lezzet Durağı";
+            TestDb.Alan<TextBox>(form, "textBoxAyarTelefon").Text = "02125556677";
+            TestDb.Alan<TextBox>(form, "textBoxYedeklemeKlasor").Text = "/tmp/yedek";
+            TestDb.Alan<CheckBox>(form, "checkBoxAyarlarMobilSistemAktif").Checked = true;
+            TestDb.Alan<NumericUpDown>(form, "numericUpDownAyarlarMasaSayisi").Value = 12;
+            List<string> mesajlar = new List<string>();
+
+            using (TestDb.Yanitla(DialogResult.OK, mesajlar))
+                TestDb.Cagir(form, "button1AyarlarKaydet_Click", null, EventArgs.Empty);
+
+            Assert.Equal(new[] { "Ayarlar güncellendi" }, mesajlar);
+            DaAyar ayar = new DaAyar().HepsiniGetir(1)[0];
+            Assert.Equal(new[] { "Lezzet Durağı", "02125556677", "/tmp/yedek" }, new[] { ayar.IsletmeAdi, ayar.Telefon, ayar.YedeklemeKlasor });
+            Assert.True(ayar.MobilSistemAktif);
+            Assert.Equal(5, ayar.MasaSayisi);
+            Assert.Equal("Lezzet Durağı", Public.Ayar.IsletmeAdi);
+        }
+
+        [Fact]
+        public void OnDakikadaVeritabaniYedeklenirDemoKalir()
+        {
+            string db = TestDb.Yeni();
+            string eski = Directory.GetCurrentDirectory();
+            string calisma = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            File.Copy(db, Path.Combine(calisma, "Data.mdb"));
+            Public.Ayar.YedeklemeKlasor = Directory.CreateDirectory(Path.Combine(calisma, "Yedek")).FullName;
+            List<string> mesajlar = new List<string>();
+            try
+            {
+                Directory.SetCurrentDirectory(calisma);
+                using (TestDb.Yanitla(DialogResult.OK, mesajlar))
+                    TestDb.Cagir(new AnaForm(), "timer10Dakika_Tick", null, EventArgs.Empty);
+                Assert.Equal(File.ReadAllBytes("Data.mdb"), File.ReadAllBytes(Path.Combine("Yedek", "Data.mdb")));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(eski);
+                Directory.Delete(calisma, true);
+            }
+            Assert.Equal(new[] { "Şu an programınız demodur.Lütfen Yeni Lisans satın alınız veya Lisansınızı Yenileyiniz" }, mesajlar);
+            Assert.Equal("Demo", Public.SifreCozDecryptToBase64(new DaAyar().HepsiniGetir(1)[0].ProgramDurum));
+        }
+
+        [Fact]
+        public void LisansSunucusuzKodReddedilirPencereSonlanir()
+        {
+            TestDb.Yeni();
+            string lisansKodu = Public.Ayar.LisansKodu;
+            List<string> mesajlar = new List<string>();
+            Form lisanslama = null;
+
+            using (TestDb.Yanitla(DialogResult.OK, mesajlar, pencere =>
+            {
+                lisanslama = pencere;
+                TestDb.Alan<TextBox>(pencere, "textBoxLisansKodu").Text = "ABCD-1234";
+                TestDb.Cagir(pencere, "buttonLisansla_Click", null, EventArgs.Empty);
+                pencere.Close();
+            }))
+                TestDb.Cagir(new AnaForm(), "buttonLisansSatinal_Click", null, EventArgs.Empty);
+
+            Assert.Equal(new[] { "Lisans kodu kabul edilmedi." }, mesajlar);
+            DaAyar ayar = new DaAyar().HepsiniGetir(1)[0];
+            Assert.Equal("Demo", Public.SifreCozDecryptToBase64(ayar.ProgramDurum));
+            Assert.Equal(lisansKodu, ayar.LisansKodu);
+            // Mono ends the process when it finalizes an undisposed dialog that owns a message box.
+            Assert.True(lisanslama.IsDisposed);
+            for (int i = 0; i < 2; i++)
+            {
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
         }
     }
 }

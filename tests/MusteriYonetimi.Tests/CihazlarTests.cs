@@ -2,11 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
+using Axcidv5callerid;
 using MusteriYonetimi.DataAccess;
 using Xunit;
 
@@ -137,6 +140,77 @@ namespace MusteriYonetimi.Tests
 
             siparis.SiparisNotunuYaziciyaEkle = false;
             Assert.DoesNotContain("Acısız", (string)fisMetni.Invoke(null, new object[] { urunler, siparis }));
+        }
+
+        [Fact]
+        public void GelenCagriSiparisEkraniniAcar()
+        {
+            TestDb.Yeni();
+            new DaSiparisTek().Ekle(new DaSiparisTek { AdSoyad = "Ali Veli", Telefon = "05551112233", Tip = "Telefon", Tarih = Public.TarihSaatGetirFormatla(null) });
+            int siparisID = new DaSiparisTek().HepsiniGetir(Tip: "Telefon")[0].ID;
+            AnaForm form = new AnaForm();
+            Func<string, string> cagri = numara =>
+            {
+                TestDb.Cagir(form, "axCIDv51_OnCallerID", null, new ICIDv5Events_OnCallerIDEvent(numara));
+                return Application.OpenForms.OfType<MusteriSiparis>().Last().Text;
+            };
+            try
+            {
+                Assert.Equal("/05329998877/0", cagri("05329998877"));
+                Assert.Equal("Ali Veli/05551112233/" + siparisID, cagri("05551112233"));
+            }
+            finally
+            {
+                foreach (MusteriSiparis acik in Application.OpenForms.OfType<MusteriSiparis>().ToList()) acik.Close();
+            }
+        }
+
+        [Fact]
+        public void SmsSecilenMusteriyeGider()
+        {
+            TestDb.Yeni();
+            new DaMusteri().Ekle(new DaMusteri { AdSoyad = "Ali Veli", Telefon = "0555 111 22 33" });
+            new DaMusteri().Ekle(new DaMusteri { AdSoyad = "Ayşe Kaya", Telefon = "05329998877" });
+            TcpListener bos = new TcpListener(IPAddress.Loopback, 0);
+            bos.Start();
+            string adres = "http://127.0.0.1:" + ((IPEndPoint)bos.LocalEndpoint).Port + "/";
+            bos.Stop();
+            // The SMS gateway: answers ID:1 and keeps each request's message and numbers.
+            HttpListener ag = new HttpListener();
+            ag.Prefixes.Add(adres);
+            ag.Start();
+            List<string> istekler = new List<string>();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext c = ag.GetContext();
+                        lock (istekler) istekler.Add(c.Request.QueryString["message"] + "|" + c.Request.QueryString["numbers"]);
+                        byte[] cevap = Encoding.ASCII.GetBytes("ID:1");
+                        c.Response.OutputStream.Write(cevap, 0, cevap.Length);
+                        c.Response.Close();
+                    }
+                }
+                catch (Exception) { } // GetContext throws once the test stops the listener
+            }) { IsBackground = true }.Start();
+            Public.Ayar.SmsServer = adres + "?x=1";
+            AnaForm form = new AnaForm();
+            TabControl sekmeler = TestDb.Alan<TabControl>(form, "tabControl1");
+            sekmeler.SelectedTab = TestDb.Alan<TabPage>(form, "tabPageSms");
+            TestDb.Cagir(form, "tabControl1_SelectedIndexChanged", null, EventArgs.Empty); // raised by a shown window
+            DataGridView liste = TestDb.Alan<DataGridView>(form, "dataGridViewSmsMusteri");
+            liste.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Ad Soyad"].Value + "" == "Ali Veli").Cells["Seç"].Value = true;
+            TestDb.Alan<TextBox>(form, "textBoxSmsMesaj").Text = "Bugün indirim var";
+            List<string> mesajlar = new List<string>();
+
+            using (TestDb.Yanitla(DialogResult.Yes, mesajlar))
+                TestDb.Cagir(form, "buttonSmsgonder_Click", null, EventArgs.Empty);
+            ag.Stop();
+
+            Assert.Equal("Bugün indirim var|05551112233", Assert.Single(istekler));
+            Assert.Equal("1 kişiye sms gönderildi", mesajlar.Last());
         }
     }
 }
