@@ -132,7 +132,7 @@ namespace MusteriYonetimi
 
         private void Giris_FormClosed(object sender, FormClosedEventArgs e)
         {
-            Process[] processesByName = Process.GetProcessesByName("MusteriYonetimi");
+            Process[] processesByName = Process.GetProcessesByName("MusteriYonetimi").Where(p => p.Id == Process.GetCurrentProcess().Id).ToArray();
             if (processesByName.Count() > 0)
             {
                 processesByName[0].Kill();

@@ -19,8 +19,13 @@ namespace MusteriYonetimi
 
         }
 
+        // Each request runs on its own thread, so each keeps its own user and password.
+        [ThreadStatic]
         public static string Kadi = "";
+        [ThreadStatic]
         public static string Sifre = "";
+        // Session key -> user name: after a login the pages' links carry the key, not the password.
+        static System.Collections.Concurrent.ConcurrentDictionary<string, string> Oturumlar = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
         public class HttpProcessor
         {
             public System.Net.Sockets.TcpClient socket;
@@ -53,7 +58,7 @@ namespace MusteriYonetimi
 
                     if (next_char == '\n') { break; }
                     if (next_char == '\r') { continue; }
-                    if (next_char == -1) { System.Threading.Thread.Sleep(1); ; continue; };
+                    if (next_char == -1) { return null; };
 
                     data += System.Convert.ToChar(next_char);
                 }
@@ -257,18 +262,26 @@ namespace MusteriYonetimi
                 {
                     string parametreler = p.http_url.Substring(11, p.http_url.Length - 11);//GİRİŞ YAP
                     string[] parametrelerx = parametreler.Split("&".ToCharArray());
-                    SimpleHttpServer.Kadi = parametrelerx[0].Replace("Kadi=", null);
-                    SimpleHttpServer.Sifre = parametrelerx[1].Replace("Sifre=", null);
+                    SimpleHttpServer.Kadi = System.Net.WebUtility.UrlDecode(parametrelerx[0].Replace("Kadi=", null));
+                    SimpleHttpServer.Sifre = System.Net.WebUtility.UrlDecode(parametrelerx[1].Replace("Sifre=", null));
                     if (string.IsNullOrEmpty(SimpleHttpServer.Kadi) || string.IsNullOrEmpty(SimpleHttpServer.Sifre))
                     {
                         p.outputStream.Write("<script>window.location=\"/\"; </script>");
                     }
                     else
                     {
-                        List<DaKullanici> _HepsiniGetirKullaniciSayisi = new DaKullanici().HepsiniGetir(null, SimpleHttpServer.Kadi, Public.SifreleEncryptToBase64(SimpleHttpServer.Sifre));
+                        string oturumKadi;
+                        bool oturumVar = Oturumlar.TryGetValue(SimpleHttpServer.Sifre, out oturumKadi) && oturumKadi == SimpleHttpServer.Kadi;
+                        List<DaKullanici> _HepsiniGetirKullaniciSayisi = new DaKullanici().HepsiniGetir(null, SimpleHttpServer.Kadi, oturumVar ? null : Public.SifreleEncryptToBase64(SimpleHttpServer.Sifre));
 
                         if (_HepsiniGetirKullaniciSayisi.Count > 0)
                         {
+                            if (!oturumVar)
+                            {
+                                SimpleHttpServer.Sifre = Guid.NewGuid().ToString("N");
+                                Oturumlar[SimpleHttpServer.Sifre] = SimpleHttpServer.Kadi;
+                                parametrelerx[1] = "Sifre=" + SimpleHttpServer.Sifre;
+                            }
                             if (p.http_url.IndexOf("&SiparisSec&") == -1 && p.http_url.IndexOf("&SiparisSil&") == -1 && p.http_url.IndexOf("&SiparisYazdir&") == -1)
                             {
                                 string GrupAdi = null;
@@ -428,7 +441,7 @@ namespace MusteriYonetimi
                                     EklenenMasa = new DaSiparisTek().HepsiniGetirMasa(null, 0, MasaAdi, null, "Masa");
                                 }
 
-                                DaStok Stok = new DaStok().HepsiniGetir(Convert.ToInt16(parametrelerx[5]), null, null, null)[0];
+                                DaStok Stok = new DaStok().HepsiniGetir(Convert.ToInt32(parametrelerx[5]), null, null, null)[0];
 
                                 List<DaSiparis> TumSiparisler = new DaSiparis().HepsiniGetir(null, null, null, EklenenMasa[0].ID, null, null);
                                 if (TumSiparisler.Where(t => t.StokID == Stok.ID).ToList().Count == 0)
@@ -501,6 +514,7 @@ namespace MusteriYonetimi
                                 DaSiparis siparis = new DaSiparis().HepsiniGetir(Convert.ToInt32(parametrelerx[3]), null, null, null, null, null)[0];
                                 DaSiparisTek siparisTek = new DaSiparisTek().HepsiniGetir(siparis.SiparisTekID, null, null, null, null, null)[0];
                                 siparisTek.ToplamTutar = siparisTek.ToplamTutar - siparis.ToplamTutar;
+                                siparisTek.ToplamMiktar = siparisTek.ToplamMiktar - siparis.Miktar;
                                 new DaSiparisTek().Guncelle(siparisTek);
                                 new DaSiparis().Sil(Convert.ToInt32(parametrelerx[3]));
                                 p.outputStream.Write("<script>window.location=\"/GirisYap/?Kadi=" + SimpleHttpServer.Kadi + "&Sifre=" + SimpleHttpServer.Sifre + "\"; </script>");
@@ -556,10 +570,11 @@ namespace MusteriYonetimi
             {
                 string data = inputData.ReadToEnd();
 
-                string ResimKaydet = Path.Combine(Public.AktifDizinGetCurrentDirectory, "Resim", p.http_url.Replace("/Resim/", "") + ".jpg");
+                string ResimKaydet = Path.Combine(Public.AktifDizinGetCurrentDirectory, "Resim", Path.GetFileName(p.http_url.Replace("/Resim/", "")) + ".jpg");
                 inputData.BaseStream.Seek(0, SeekOrigin.Begin);
                 Image image = Image.FromStream(inputData.BaseStream);
                 image.Save(ResimKaydet, System.Drawing.Imaging.ImageFormat.Jpeg);
+                image.Dispose();
                 p.writeSuccess();
 
             }

@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Axcidv5callerid;
@@ -62,6 +63,31 @@ namespace MusteriYonetimi.Tests
             string yanlis = Iste("/GirisYap/?Kadi=BRAVAVIO&Sifre=yanlis");
             Assert.Contains("window.location=\"/\"", yanlis);
             Assert.DoesNotContain("LÜTFEN MASA", yanlis);
+
+            // The links carry a session key in place of the password, and it opens the pages.
+            Assert.DoesNotContain("Sifre=BRAVAVIO", masalar);
+            Assert.Contains("MASA 1</b> SİPARİŞ SEÇİNİZ", Iste(Regex.Match(masalar, "href='(/GirisYap/[^']*&SiparisSec&MASA_1&[^']*)'").Groups[1].Value));
+
+            // The form sends its values URL-encoded.
+            new DaKullanici().Ekle(new DaKullanici { KullaniciAdi = "Ayşe", Sifre = Public.SifreleEncryptToBase64("çay saati"), Yetki = "0" });
+            Assert.Contains("LÜTFEN MASA SEÇİNİZ", Iste("/GirisYap/?Kadi=Ay%C5%9Fe&Sifre=%C3%A7ay+saati"));
+
+            // Each request keeps its own user: another request's login leaves this thread's as it was.
+            SimpleHttpServer.Kadi = "Ayşe";
+            Iste(Giris);
+            Assert.Equal("Ayşe", SimpleHttpServer.Kadi);
+
+            // A client that closes before a whole line has come ends its request's thread.
+            TcpListener dinleyici = new TcpListener(IPAddress.Loopback, 0);
+            dinleyici.Start();
+            TcpClient istemci = new TcpClient();
+            istemci.Connect(IPAddress.Loopback, ((IPEndPoint)dinleyici.LocalEndpoint).Port);
+            Thread istek = new Thread(new SimpleHttpServer.HttpProcessor(dinleyici.AcceptTcpClient(), new SimpleHttpServer.MyHttpServer(0)).process) { IsBackground = true };
+            dinleyici.Stop();
+            istek.Start();
+            istemci.GetStream().Write(Encoding.ASCII.GetBytes("GET / HT"), 0, 8);
+            istemci.Close();
+            Assert.True(istek.Join(10000));
         }
 
         [Fact]
