@@ -71,9 +71,8 @@ namespace MusteriYonetimi.DataAccess
             bool value = false;
             foreach (DbAlanOlustur el in List)
             {
-                // This comparison is case sensitive, while getTables compares table names
-                // case-insensitively.
-                if (el.Field == Field)
+                // Compared without regard to case, as getTables compares table names.
+                if (string.Equals(el.Field, Field, StringComparison.OrdinalIgnoreCase))
                 {
                     value = true;
                     break;

@@ -8,7 +8,6 @@ namespace MusteriYonetimi.DataAccess
     {
         public int SqlCalistir(string SQL)
         {
-            // This connection is never closed by this method.
             OleDbConnection baglantim = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
 
             try
@@ -19,6 +18,10 @@ namespace MusteriYonetimi.DataAccess
             catch (Exception ex)
             {
                 throw;
+            }
+            finally
+            {
+                baglantim.Close();
             }
 
         }

@@ -27,9 +27,7 @@ namespace MusteriYonetimi.DataAccess
         }
         public static object ToEmpty(this object strValue)
         {
-            // GetType is called before the DBNull check, so a null argument throws
-            // NullReferenceException here.
-            var x = strValue.GetType().ToString();
+            var x = strValue?.GetType().ToString();
 
             if (strValue == System.DBNull.Value)
             {

@@ -1,4 +1,7 @@
+using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using MusteriYonetimi.DataAccess;
 using Xunit;
 
@@ -10,7 +13,7 @@ namespace MusteriYonetimi.Tests
         [Fact]
         public void DbAlanOlustur_TabloVeAlaniBirKezOlusturur()
         {
-            TestDb.Yeni();
+            string db = TestDb.Yeni();
 
             DbAlanOlustur.TableCount("Deneme");
             DbAlanOlustur.TableCount("DENEME");
@@ -26,6 +29,20 @@ namespace MusteriYonetimi.Tests
             Public.DbGuncelleme();
             Assert.Single(new DaAyar().HepsiniGetir());
             Assert.Single(new DaKullanici().HepsiniGetir(null, null, null));
+
+            // A query through SqlCalistir leaves no handle on the database open.
+            Assert.Equal(1, new SQLCalistir().SqlCalistir("SELECT COUNT(*) FROM Ayar"));
+            Assert.DoesNotContain(db, Directory.GetFiles("/proc/self/fd").Select(Hedef));
+        }
+
+        [DllImport("libc")]
+        static extern int readlink(string yol, byte[] hedef, int boyut);
+
+        static string Hedef(string baglanti)
+        {
+            byte[] hedef = new byte[4096];
+            int boyut = readlink(baglanti, hedef, hedef.Length);
+            return boyut < 0 ? "" : Encoding.UTF8.GetString(hedef, 0, boyut);
         }
 
         [Fact]
