@@ -344,7 +344,7 @@ namespace MusteriYonetimi
 
                     foreach (var item in liste)
                     {
-                        string returnvalue = Public.HttpGet(Public.Ayar.SmsServer + "&message=" + textBoxSmsMesaj.Text + "&numbers=" + item.Telefon.Replace(" ", ""));
+                        string returnvalue = Public.HttpGet(Public.Ayar.SmsServer + "&message=" + Uri.EscapeDataString(textBoxSmsMesaj.Text) + "&numbers=" + item.Telefon.Replace(" ", ""));
                         if (returnvalue.IndexOf("ID:") != -1)
                         {
                             item.Adres1 = "Gönderildi";

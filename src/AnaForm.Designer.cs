@@ -915,7 +915,7 @@ namespace MusteriYonetimi
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Müşteri Yönetimi";
             this.Activated += new EventHandler(this.AnaForm_Activated);
-            this.FormClosed += new FormClosedEventHandler(this.AnaForm_FormClosed);
+            this.FormClosing += new FormClosingEventHandler(this.AnaForm_FormClosing);
             this.Load += new EventHandler(this.AnaForm_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabPageSiparisler.ResumeLayout(false);

@@ -181,15 +181,13 @@ namespace MusteriYonetimi
                     dateTimePickerRaporlamaTarihBitis.Value = DateTime.Now.AddDays(1);
                     dateTimePickerAdisoyn1.Value = DateTime.Now;
                     dateTimePickerAdisyon2.Value = DateTime.Now.AddDays(1);
-                    // The report runs before the filter combos are set to "Hepsi", so this first
-                    // run uses whatever those combos held before.
-                    buttonRaporlama_Click(null, null);
                     comboBoxRaporlamaEmanetVarmi.Text = "Hepsi";
                     comboBoxRaporlamaBorcBakiye.Text = "Hepsi";
                     comboBoxRaporlamaSiparisTip.Text = "Hepsi";
                     textBoxRaporlamaAdSoyad.Focus();
                     comboBoxRaporlamaOdemeSekli.Text = "Hepsi";
                     comboBoxRaporlamaServisPerssonel.Text = "Hepsi";
+                    buttonRaporlama_Click(null, null);
                     DataTable dt = new DataTable();
                     dt.Columns.Add("Adi");
                     // An empty first row lets the product filter start with no product selected.
@@ -252,6 +250,11 @@ namespace MusteriYonetimi
                 Grup = null;
             }
             listViewMasalar.Items.Clear();
+            // Images after the two base images belong to the occupied tables of the last listing.
+            while (imageListMasalar.Images.Count > 2)
+            {
+                imageListMasalar.Images.RemoveAt(2);
+            }
             listViewMasalar.View = View.LargeIcon;
             List<DaSiparisTek> MasaList = new DaSiparisTek().HepsiniGetirMasa(null, null, null, null, "Masa");
             List<DaMasaOzellestirme> MasalarOzellestirme = new DaMasaOzellestirme().HepsiniGetir(null, null, null, Grup);
@@ -283,8 +286,7 @@ namespace MusteriYonetimi
                 else
                 {
                     DaSiparisTek Stek = MasaList.Where(t => t.AdSoyad == lvi.Text).ToList()[0];
-                    // Each occupied table adds a new image to the shared image list and never
-                    // removes one, so the list grows every time the tables are listed. Image 0 is
+                    // Each occupied table adds its own image to the shared image list. Image 0 is
                     // a free table and image 1 is the base image used for occupied tables.
                     imageListMasalar.Images.Add(BmpSayiEkle(imageListMasalar.Images[1], Stek));
                     lvi.ImageIndex = imageListMasalar.Images.Count - 1;
@@ -356,18 +358,21 @@ namespace MusteriYonetimi
 
         #endregion
 
-        private void AnaForm_FormClosed(object sender, FormClosedEventArgs e)
+        private void AnaForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             DialogResult result = MessageBox.Show("Program Kapatılacaktır.", "KAPATMA", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
             if (result == DialogResult.Yes)
             {
-                // Kills the first process found by this name. That may be this program itself,
-                // which ends it at once.
-                Process[] pp = Process.GetProcessesByName("MusteriYonetimi");
+                // Kills this program's own process, which ends it at once.
+                Process[] pp = Process.GetProcessesByName("MusteriYonetimi").Where(p => p.Id == Process.GetCurrentProcess().Id).ToArray();
                 if (pp.Count() > 0)
                 {
                     pp[0].Kill();
                 }
+            }
+            else
+            {
+                e.Cancel = true;
             }
         }
 
@@ -391,6 +396,10 @@ namespace MusteriYonetimi
 
         private void güncelleToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (dataGridViewMusteriler.SelectedRows.Count == 0)
+            {
+                return;
+            }
             Musteri form = new Musteri();
             form.Islem = "Duzenle";
             form.labelID.Text = dataGridViewMusteriler.SelectedRows[0].Cells[0].Value?.ToString();

@@ -18,6 +18,9 @@ namespace MusteriYonetimi
         /// </summary>
         public string Tip;
 
+        // The id of the row a click loaded into the edit box; saving in "Duzenle" mode updates it.
+        int DuzenlenenID;
+
         private void GrupTanim_Load(object sender, EventArgs e)
         {
             labelEkleBaslik.Text = Tip + " Grupları";
@@ -51,9 +54,9 @@ namespace MusteriYonetimi
             }
             if (labelIslem.Text == "Duzenle")
             {
-                // Re-reads the record by the hidden id, so fields other than Adi are passed back
+                // Re-reads the record loaded by the click, so fields other than Adi are passed back
                 // with their stored values.
-                DaGrupTanim d = new DaGrupTanim().HepsiniGetir(Convert.ToInt32(dataGridViewListe.SelectedRows[0].Cells[0].Value), Tip)[0];
+                DaGrupTanim d = new DaGrupTanim().HepsiniGetir(DuzenlenenID, Tip)[0];
                 d.Adi = textBoxAdi.Text;
                 new DaGrupTanim().Guncelle(d);
                 GrupTanim_Load(null, null);
@@ -66,7 +69,8 @@ namespace MusteriYonetimi
         {
             if (dataGridViewListe.SelectedRows.Count > 0)
             {
-                DaGrupTanim d = new DaGrupTanim().HepsiniGetir(Convert.ToInt32(dataGridViewListe.SelectedRows[0].Cells[0].Value), Tip)[0];
+                DuzenlenenID = Convert.ToInt32(dataGridViewListe.SelectedRows[0].Cells[0].Value);
+                DaGrupTanim d = new DaGrupTanim().HepsiniGetir(DuzenlenenID, Tip)[0];
                 textBoxAdi.Text = d.Adi;
                 this.Height = 342;
                 labelIslem.Text = "Duzenle";
@@ -83,6 +87,8 @@ namespace MusteriYonetimi
                     // Runs only after the user answers Yes.
                     new DaGrupTanim().Sil(Convert.ToInt32(dataGridViewListe.SelectedRows[0].Cells[0].Value));
                     GrupTanim_Load(null, null);
+                    // Hides the edit panel, whose record may be the one just deleted.
+                    this.Height = 233;
                 }
             }
         }

@@ -67,13 +67,15 @@ namespace MusteriYonetimi
         private void MasaOzellestir_Activated(object sender, EventArgs e)
         {
             // Activated also fires each time the GrupTanim dialog closes and focus returns, so in
-            // add mode the group list is reloaded here to show a group just added; in edit mode
-            // the list is bound once in Load and kept.
+            // add mode the group list is reloaded here to show a group just added, and the group
+            // chosen before is selected again; in edit mode the list is bound once in Load and kept.
             if (!(this.labelIslem.Text == "Ekle"))
                 return;
+            string secilenGrup = this.comboBoxGrup.Text;
             this.comboBoxGrup.DataSource = (object)new DaGrupTanim().HepsiniGetir(new int?(), "Masa");
             this.comboBoxGrup.DisplayMember = "Adi";
             this.comboBoxGrup.ValueMember = "ID";
+            this.comboBoxGrup.Text = secilenGrup;
         }
 
         private void button1StokKaydet_Click(object sender, EventArgs e)

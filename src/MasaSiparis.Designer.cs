@@ -261,7 +261,6 @@ namespace MusteriYonetimi
             this.dataGridViewSiparis.Size = new System.Drawing.Size(473, 466);
             this.dataGridViewSiparis.TabIndex = 2;
             this.dataGridViewSiparis.Click += new System.EventHandler(this.dataGridViewSiparis_Click);
-            this.dataGridViewSiparis.DoubleClick += new System.EventHandler(this.dataGridViewSiparis_DoubleClick);
             // 
             // label2
             // 

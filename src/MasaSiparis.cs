@@ -309,7 +309,7 @@ namespace MusteriYonetimi
             Rapor.Kullanici = Siparis.Kullanici;
             Rapor.Kullanici2 = Public.AktifKullanici.KullaniciAdi;
             Rapor.SecilenAdres = "Adres1";
-            Rapor.Iskonto = Convert.ToDouble(textBoxIskonto.Text);
+            Rapor.Iskonto = Siparis.Iskonto;
             Rapor.OdemeSekli = comboBoxOdemeSekli.Text;
             Rapor.ServisPersonelAd = "";
             new DaRapor().Ekle(Rapor);
@@ -460,11 +460,9 @@ namespace MusteriYonetimi
                     DaStok DaStok = new DaStok();
                     DaStok.Adi = textBoxSiparisDuzenleUrunAdi.Text;
                     DaStok.Fiyat = Convert.ToDouble(textBoxSiparisDuzenleFiyat.Text);
-                    // A made-up ID for an extra item: seconds times minutes times 500, e.g. 30 s
-                    // at minute 12 gives 180000. It is zero whenever the second or minute is zero,
-                    // and two extras with the same product of the two collide, so later lookups by
-                    // ID find the first match.
-                    DaStok.ID = DateTime.Now.Second * DateTime.Now.Minute*500;
+                    // A made-up ID for an extra item: one below the lowest ID in the order and below
+                    // zero, so it matches no product and no other line.
+                    DaStok.ID = Math.Min(0, SiparisList.Select(t => t.ID).DefaultIfEmpty().Min()) - 1;
                     // Convert.ToInt16 throws for anything outside a short or for non-integer text
                     // such as a decimal.
                     DaStok.Miktar = Convert.ToInt16(textBoxSiparisDuzenleAdet.Text);

@@ -19,6 +19,9 @@ namespace MusteriYonetimi.Tests
             new DaMusteri().Ekle(new DaMusteri { AdSoyad = "Veli Kaya", Telefon = "05321" });
             new DaMusteri().Ekle(new DaMusteri { AdSoyad = "Ali Can", Telefon = "05322" });
             AnaForm form = new AnaForm();
+            // A double click on the list with no customer row selected opens nothing.
+            TestDb.Cagir(form, "dataGridViewMusteriler_DoubleClick", null, EventArgs.Empty);
+            Assert.Empty(Application.OpenForms.OfType<Musteri>());
             TestDb.Alan<TextBox>(form, "textBoxMusteriAdSoyad").Text = "Ali";
 
             TestDb.Cagir(form, "buttonMusteriListele_Click", null, null);
@@ -85,6 +88,9 @@ namespace MusteriYonetimi.Tests
 
             TestDb.Cagir(form, "MasalariListele", "Bahçe");
             Assert.Equal(new[] { "Bahçe 1" }, liste.Items.Cast<ListViewItem>().Select(i => i.Text));
+            // Each listing keeps the two base images and one image for each occupied table.
+            TestDb.Cagir(form, "MasalariListele", "Hepsi");
+            Assert.Equal(3, TestDb.Alan<ImageList>(form, "imageListMasalar").Images.Count);
         }
 
         [Fact]

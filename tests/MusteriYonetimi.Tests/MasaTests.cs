@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MusteriYonetimi.DataAccess;
 using Xunit;
@@ -19,14 +20,32 @@ namespace MusteriYonetimi.Tests
             TestDb.Alan<TextBox>(grup, "textBoxAdi").Text = "Bahçe";
             TestDb.Cagir(grup, "button1AyarlariKaydet_Click", null, EventArgs.Empty);
             Assert.Equal("Bahçe", Assert.Single(new DaGrupTanim().HepsiniGetir(null, "Masa")).Adi);
+            TestDb.Cagir(grup, "buttonKullaniciEkle_Click", null, EventArgs.Empty);
+            TestDb.Alan<TextBox>(grup, "textBoxAdi").Text = "Salon";
+            TestDb.Cagir(grup, "button1AyarlariKaydet_Click", null, EventArgs.Empty);
 
+            // The row clicked for editing is the one saved, though the selection moved on since.
+            DataGridView gruplar = TestDb.Alan<DataGridView>(grup, "dataGridViewListe");
+            IntPtr tutamac = gruplar.Handle;
+            gruplar.Rows[0].Selected = true;
+            TestDb.Cagir(grup, "dataGridViewListe_Click", null, EventArgs.Empty);
+            gruplar.Rows[1].Selected = true;
+            TestDb.Alan<TextBox>(grup, "textBoxAdi").Text = "Teras";
+            TestDb.Cagir(grup, "button1AyarlariKaydet_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "Salon", "Teras" }, new DaGrupTanim().HepsiniGetir(null, "Masa").Select(g => g.Adi));
+
+            // The group chosen stays chosen when the window is activated again.
             MasaOzellestir form = new MasaOzellestir { MasaAdi = "MASA 2" };
             TestDb.Cagir(form, "MasaOzellestir_Load", null, EventArgs.Empty);
+            TestDb.Cagir(form, "MasaOzellestir_Activated", null, EventArgs.Empty);
+            TestDb.Alan<ComboBox>(form, "comboBoxGrup").SelectedIndex = 1;
+            TestDb.Cagir(form, "MasaOzellestir_Activated", null, EventArgs.Empty);
             TestDb.Alan<TextBox>(form, "textBoxYeniAdi").Text = "Bahçe 1";
             TestDb.Cagir(form, "button1StokKaydet_Click", null, EventArgs.Empty);
 
             DaMasaOzellestirme masa = Assert.Single(new DaMasaOzellestirme().HepsiniGetir(null, "MASA 2", null, null));
             Assert.Equal("Bahçe 1", masa.YeniAdi);
+            Assert.Equal("Teras", masa.GrupAdi);
         }
 
         [Fact]
@@ -70,6 +89,30 @@ namespace MusteriYonetimi.Tests
             Assert.Equal("Bahçe kapısı", guncel.Adres);
             Assert.Equal(TestDb.Alan<ComboBox>(rs, "comboBoxOdemeSekli").Text, guncel.OdemeSekli);
             Assert.Equal(90, guncel.ToplamTutar);
+
+            // Two extra items, a double click on the second line, then a bill with the discount box emptied.
+            Public.AktifKullanici.Yetki = "Masa/Oda Siparişi silebilsin";
+            form = MasaAc();
+            foreach (string ekstra in new[] { "Su", "Çay" })
+            {
+                TestDb.Cagir(form, "buttonSiparislerEkstraEkle_Click", null, EventArgs.Empty);
+                TestDb.Alan<TextBox>(form, "textBoxSiparisDuzenleUrunAdi").Text = ekstra;
+                TestDb.Alan<TextBox>(form, "textBoxSiparisDuzenleFiyat").Text = "3";
+                TestDb.Alan<TextBox>(form, "textBoxSiparisDuzenleAdet").Text = "2";
+                TestDb.Cagir(form, "buttonSiparisDuzenleKaydet_Click", null, EventArgs.Empty);
+            }
+            DataGridView satirlar = TestDb.Alan<DataGridView>(form, "dataGridViewSiparis");
+            tutamac = satirlar.Handle;
+            satirlar.Rows[1].Selected = true;
+            foreach (string olay in new[] { "OnClick", "OnDoubleClick" })
+                typeof(Control).GetMethod(olay, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(satirlar, new object[] { EventArgs.Empty });
+            Assert.Equal(new[] { "Su:2", "Çay:1" }, form.SiparisList.Select(s => s.Adi + ":" + s.Miktar));
+            TestDb.Cagir(form, "buttonKaydet_Click", null, EventArgs.Empty);
+            form = MasaAc();
+            TestDb.Alan<TextBox>(form, "textBoxIskonto").Text = "";
+            TestDb.Cagir(form, "buttonHesapKes_Click", null, EventArgs.Empty);
+            DaRapor ikinci = new DaRapor().HepsiniGetir(OrderBy: "ID DESC")[0];
+            Assert.Equal(new[] { 9.0, 0 }, new[] { ikinci.ToplamTutar, ikinci.Iskonto });
         }
 
         [Fact]
