@@ -27,7 +27,7 @@ namespace MusteriYonetimi
         private Label labelIslem;
         private TextBox textBoxEskiAdi;
         private Label label3;
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
 
         public MasaOzellestir()
         {
@@ -37,7 +37,7 @@ namespace MusteriYonetimi
         private void MasaOzellestir_Load(object sender, EventArgs e)
         {
             this.labelBaslik.Text = this.MasaAdi + " Özelleştir";
-            List<DaMasaOzellestirme> kayitlar = new DaMasaOzellestirme().HepsiniGetir(new int?(), this.MasaAdi, (string)null, (string)null);
+            List<DaMasaOzellestirme> kayitlar = new DaMasaOzellestirme().HepsiniGetir(null, this.MasaAdi, null, null);
             this.textBoxEskiAdi.Text = this.MasaAdi;
             if (kayitlar.Count > 0)
             {
@@ -45,7 +45,7 @@ namespace MusteriYonetimi
                 // handler compare against exactly "Ekle" and "Duzenle".
                 this.labelIslem.Text = "Duzenle";
                 this.textBoxYeniAdi.Text = kayitlar[0].YeniAdi;
-                this.comboBoxGrup.DataSource = (object)new DaGrupTanim().HepsiniGetir(new int?(), "Masa");
+                this.comboBoxGrup.DataSource = new DaGrupTanim().HepsiniGetir(null, "Masa");
                 this.comboBoxGrup.DisplayMember = "Adi";
                 this.comboBoxGrup.ValueMember = "ID";
                 // Selecting by Text only works after DataSource and DisplayMember are set; the
@@ -60,7 +60,7 @@ namespace MusteriYonetimi
         {
             GrupTanim grupTanim = new GrupTanim();
             grupTanim.Tip = "Masa";
-            int num = (int)grupTanim.ShowDialog();
+            grupTanim.ShowDialog();
             grupTanim.Dispose();
         }
 
@@ -69,10 +69,10 @@ namespace MusteriYonetimi
             // Activated also fires each time the GrupTanim dialog closes and focus returns, so in
             // add mode the group list is reloaded here to show a group just added, and the group
             // chosen before is selected again; in edit mode the list is bound once in Load and kept.
-            if (!(this.labelIslem.Text == "Ekle"))
+            if (this.labelIslem.Text != "Ekle")
                 return;
             string secilenGrup = this.comboBoxGrup.Text;
-            this.comboBoxGrup.DataSource = (object)new DaGrupTanim().HepsiniGetir(new int?(), "Masa");
+            this.comboBoxGrup.DataSource = new DaGrupTanim().HepsiniGetir(null, "Masa");
             this.comboBoxGrup.DisplayMember = "Adi";
             this.comboBoxGrup.ValueMember = "ID";
             this.comboBoxGrup.Text = secilenGrup;
@@ -95,7 +95,7 @@ namespace MusteriYonetimi
                 {
                     // The saved entry is fetched again at save time instead of reusing the one
                     // read in Load; [0] assumes it still exists.
-                    DaMasaOzellestirme masaOzellestirme = new DaMasaOzellestirme().HepsiniGetir(new int?(), this.MasaAdi, (string)null, (string)null)[0];
+                    DaMasaOzellestirme masaOzellestirme = new DaMasaOzellestirme().HepsiniGetir(null, this.MasaAdi, null, null)[0];
                     masaOzellestirme.GrupAdi = this.comboBoxGrup.Text;
                     masaOzellestirme.YeniAdi = this.textBoxYeniAdi.Text;
                     new DaMasaOzellestirme().Guncelle(masaOzellestirme);
@@ -129,8 +129,8 @@ namespace MusteriYonetimi
             this.textBoxEskiAdi = new TextBox();
             this.label3 = new Label();
             this.SuspendLayout();
-            this.buttonOzellestirmeSil.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)162);
-            this.buttonOzellestirmeSil.Image = (Image)Resources.Sil;
+            this.buttonOzellestirmeSil.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 162);
+            this.buttonOzellestirmeSil.Image = Resources.Sil;
             this.buttonOzellestirmeSil.ImageAlign = ContentAlignment.MiddleLeft;
             this.buttonOzellestirmeSil.Location = new Point(200, 12);
             this.buttonOzellestirmeSil.Margin = new Padding(4);
@@ -148,7 +148,7 @@ namespace MusteriYonetimi
             this.panel1.Size = new Size(316, 7);
             this.panel1.TabIndex = 20;
             this.labelBaslik.AutoSize = true;
-            this.labelBaslik.Font = new Font("Microsoft Sans Serif", 13f, FontStyle.Regular, GraphicsUnit.Point, (byte)162);
+            this.labelBaslik.Font = new Font("Microsoft Sans Serif", 13f, FontStyle.Regular, GraphicsUnit.Point, 162);
             this.labelBaslik.Location = new Point(11, 12);
             this.labelBaslik.Margin = new Padding(4, 0, 4, 0);
             this.labelBaslik.Name = "labelBaslik";
@@ -180,7 +180,7 @@ namespace MusteriYonetimi
             this.comboBoxGrup.Name = "comboBoxGrup";
             this.comboBoxGrup.Size = new Size(132, 24);
             this.comboBoxGrup.TabIndex = 25;
-            this.buttonGrupEkle.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)162);
+            this.buttonGrupEkle.Font = new Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, 162);
             this.buttonGrupEkle.ImageAlign = ContentAlignment.MiddleLeft;
             this.buttonGrupEkle.Location = new Point(256, 127);
             this.buttonGrupEkle.Margin = new Padding(4);
@@ -192,8 +192,8 @@ namespace MusteriYonetimi
             this.buttonGrupEkle.UseVisualStyleBackColor = true;
             this.buttonGrupEkle.Click += new EventHandler(this.buttonGrupEkle_Click);
             this.button1StokKaydet.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.button1StokKaydet.Font = new Font("Calibri", 10f, FontStyle.Bold, GraphicsUnit.Point, (byte)162);
-            this.button1StokKaydet.Image = (Image)Resources.Ok;
+            this.button1StokKaydet.Font = new Font("Calibri", 10f, FontStyle.Bold, GraphicsUnit.Point, 162);
+            this.button1StokKaydet.Image = Resources.Ok;
             this.button1StokKaydet.ImageAlign = ContentAlignment.MiddleLeft;
             this.button1StokKaydet.Location = new Point(231, 191);
             this.button1StokKaydet.Margin = new Padding(4);
@@ -205,7 +205,7 @@ namespace MusteriYonetimi
             this.button1StokKaydet.UseVisualStyleBackColor = true;
             this.button1StokKaydet.Click += new EventHandler(this.button1StokKaydet_Click);
             this.labelIslem.AutoSize = true;
-            this.labelIslem.Font = new Font("Microsoft Sans Serif", 13f, FontStyle.Regular, GraphicsUnit.Point, (byte)162);
+            this.labelIslem.Font = new Font("Microsoft Sans Serif", 13f, FontStyle.Regular, GraphicsUnit.Point, 162);
             this.labelIslem.Location = new Point(35, 185);
             this.labelIslem.Margin = new Padding(4, 0, 4, 0);
             this.labelIslem.Name = "labelIslem";
@@ -231,19 +231,19 @@ namespace MusteriYonetimi
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.ButtonHighlight;
             this.ClientSize = new Size(341, 231);
-            this.Controls.Add((Control)this.textBoxEskiAdi);
-            this.Controls.Add((Control)this.label3);
-            this.Controls.Add((Control)this.labelIslem);
-            this.Controls.Add((Control)this.button1StokKaydet);
-            this.Controls.Add((Control)this.buttonGrupEkle);
-            this.Controls.Add((Control)this.comboBoxGrup);
-            this.Controls.Add((Control)this.label2);
-            this.Controls.Add((Control)this.textBoxYeniAdi);
-            this.Controls.Add((Control)this.label1);
-            this.Controls.Add((Control)this.buttonOzellestirmeSil);
-            this.Controls.Add((Control)this.panel1);
-            this.Controls.Add((Control)this.labelBaslik);
-            this.Font = new Font("Microsoft Sans Serif", 10f, FontStyle.Regular, GraphicsUnit.Point, (byte)162);
+            this.Controls.Add(this.textBoxEskiAdi);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.labelIslem);
+            this.Controls.Add(this.button1StokKaydet);
+            this.Controls.Add(this.buttonGrupEkle);
+            this.Controls.Add(this.comboBoxGrup);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.textBoxYeniAdi);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.buttonOzellestirmeSil);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.labelBaslik);
+            this.Font = new Font("Microsoft Sans Serif", 10f, FontStyle.Regular, GraphicsUnit.Point, 162);
             this.Icon = (Icon)resources.GetObject("$this.Icon");
             this.Margin = new Padding(4);
             this.MaximizeBox = false;

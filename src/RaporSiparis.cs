@@ -20,10 +20,10 @@ namespace MusteriYonetimi
 		{
 			// RaporID must hold a numeric ID before the form loads. Convert.ToInt32 throws on
 			// other text, and [0] throws when no report matches.
-			this.Rapor = new DaRapor().HepsiniGetir(new int?(Convert.ToInt32(this.RaporID)), null, null, null, null, null, null, null, null, null, null, "ID")[0];
+			this.Rapor = new DaRapor().HepsiniGetir(Convert.ToInt32(this.RaporID), null, null, null, null, null, null, null, null, null, null, "ID")[0];
 			// Item lines are fetched by the same report ID, so the grid and the header describe
 			// one order.
-			List<DaRaporSiparis> list = new DaRaporSiparis().HepsiniGetir(null, null, null, new int?(Convert.ToInt32(this.RaporID)), null, null, null);
+			List<DaRaporSiparis> list = new DaRaporSiparis().HepsiniGetir(null, null, null, Convert.ToInt32(this.RaporID), null, null, null);
 			this.labelTelefon.Text = this.Rapor.Telefon;
 			this.labelsaat.Text = this.Rapor.Tarih.ToShortTimeString();
 			this.labelMusteri.Text = this.Rapor.AdSoyad;
@@ -58,12 +58,12 @@ namespace MusteriYonetimi
 					daRaporSiparis.StokAdi,
 					daRaporSiparis.Miktar + " adet",
 					Public.ParaFormatla(daRaporSiparis.Fiyat) + " TL",
-					Public.ParaFormatla(daRaporSiparis.Fiyat * (double)daRaporSiparis.Miktar) + " TL"
+					Public.ParaFormatla(daRaporSiparis.Fiyat * daRaporSiparis.Miktar) + " TL"
 				});
 				// This sums the line totals before the discount. For 2 × 10.5 and 3 × 4 it gives
 				// 21 + 12 = 33.
-				num = daRaporSiparis.Fiyat * (double)daRaporSiparis.Miktar + num;
-				num2 += (double)daRaporSiparis.Miktar;
+				num = daRaporSiparis.Fiyat * daRaporSiparis.Miktar + num;
+				num2 += daRaporSiparis.Miktar;
 			}
 			this.dataGridViewSiparis.DataSource = table;
 			// Column 0 is the ID. It must stay the first column added to the table, or the wrong

@@ -120,7 +120,7 @@ namespace MusteriYonetimi
 
 		public string Mesaj;
 
-		private Rectangle workingArea = default(Rectangle);
+		private Rectangle workingArea;
 
 		private IContainer components = null;
 

@@ -52,7 +52,7 @@ VALUES
                 command.Dispose();
                 baglanti.Close();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -137,7 +137,7 @@ VALUES
 
                 return liste;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -187,7 +187,7 @@ WHERE
                 command.Dispose();
                 baglanti.Close();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -218,7 +218,7 @@ WHERE
                 command.Dispose();
                 baglanti.Close();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }

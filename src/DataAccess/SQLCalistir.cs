@@ -15,7 +15,7 @@ namespace MusteriYonetimi.DataAccess
                 OleDbCommand komutum = new OleDbCommand(SQL, baglantim);
                 return Convert.ToInt32(komutum.ExecuteScalar());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 throw;
             }
@@ -44,7 +44,6 @@ namespace MusteriYonetimi.DataAccess
         {
             OleDbConnection conn = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
             OleDbCommand cmd = new OleDbCommand(SQL, conn);
-            cmd.Connection = conn;
             int value = cmd.ExecuteNonQuery();
             conn.Close();
             return value;

@@ -27,8 +27,6 @@ namespace MusteriYonetimi.DataAccess
         }
         public static object ToEmpty(this object strValue)
         {
-            var x = strValue?.GetType().ToString();
-
             if (strValue == System.DBNull.Value)
             {
                 return null;
