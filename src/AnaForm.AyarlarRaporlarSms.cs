@@ -438,19 +438,19 @@ namespace MusteriYonetimi
             pd.PrintPage += (sender1, ev) =>
             {
                 ev.Graphics.DrawString("ADİSYON RAPOR", new Font("Arial", 12), new SolidBrush(Color.Black), new RectangleF(0, 5, 200, 0));
-                int III = 40;
+                int y = 40;
                 foreach (var item in YeniListe)
                 {
-                    ev.Graphics.DrawString(item.Tarih.ToShortDateString() + "", new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, III, 200, 0));
-                    III = III + 12;
-                    ev.Graphics.DrawString(item.StokAdi + "", new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, III, 200, 0));
-                    III = III + 12;
-                    ev.Graphics.DrawString(item.Miktar.ToString() + " adet", new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, III, 200, 0));
-                    III = III + 12;
-                    ev.Graphics.DrawString(item.ToplamTutar.ToString() + " TL", new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, III, 200, 0));
-                    III = III + 12;
-                    ev.Graphics.DrawString("-------------------------", new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, III, 200, 0));
-                    III = III + 20;
+                    ev.Graphics.DrawString(item.Tarih.ToShortDateString() + "", new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, y, 200, 0));
+                    y = y + 12;
+                    ev.Graphics.DrawString(item.StokAdi + "", new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, y, 200, 0));
+                    y = y + 12;
+                    ev.Graphics.DrawString(item.Miktar.ToString() + " adet", new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, y, 200, 0));
+                    y = y + 12;
+                    ev.Graphics.DrawString(item.ToplamTutar.ToString() + " TL", new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, y, 200, 0));
+                    y = y + 12;
+                    ev.Graphics.DrawString("-------------------------", new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, y, 200, 0));
+                    y = y + 20;
                 }
           
                         };

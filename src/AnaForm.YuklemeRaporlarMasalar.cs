@@ -141,13 +141,13 @@ namespace MusteriYonetimi
             pd.PrintPage += (sender1, ev) =>
             {
                 ev.Graphics.DrawString("RAPOR", new Font("Arial", 12), new SolidBrush(Color.Black), new RectangleF(0, 5, 300, 0));
-                int III = 40;
+                int y = 40;
                 foreach (var item in RaporList)
                 {
-                    ev.Graphics.DrawString(item.Tarih.ToString() + " " + item.AdSoyad + " " + Public.ParaFormatla(item.ToplamTutar - item.Iskonto) + " TL", new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, III, 300, 0));
-                    III = III + 14;
+                    ev.Graphics.DrawString(item.Tarih.ToString() + " " + item.AdSoyad + " " + Public.ParaFormatla(item.ToplamTutar - item.Iskonto) + " TL", new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, y, 300, 0));
+                    y = y + 14;
                 }
-                ev.Graphics.DrawString(labelRaporlamaToplamTutar.Text, new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, III + 6, 300, 0));
+                ev.Graphics.DrawString(labelRaporlamaToplamTutar.Text, new Font("Arial", 8), new SolidBrush(Color.Black), new RectangleF(10, y + 6, 300, 0));
             };
             pd.Print();
         }

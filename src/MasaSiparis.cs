@@ -433,8 +433,8 @@ namespace MusteriYonetimi
             // Delete acts only in "Düzenle" mode and on the selected grid row.
             if (dataGridViewSiparis.Rows.Count > 0 && labelSiparisDuzenleIslem.Text == "Düzenle")
             {
-                DaStok MasaSiparis = SiparisList.Where(t => t.ID == Convert.ToInt32(dataGridViewSiparis.SelectedRows[0].Cells[0].Value)).ToList()[0];
-                SiparisList.Remove(MasaSiparis);
+                DaStok Stok = SiparisList.Where(t => t.ID == Convert.ToInt32(dataGridViewSiparis.SelectedRows[0].Cells[0].Value)).ToList()[0];
+                SiparisList.Remove(Stok);
                 SiparisListele();
                 panelSiparisDuzenle.Visible = false;
 

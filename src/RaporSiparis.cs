@@ -48,8 +48,8 @@ namespace MusteriYonetimi
 			this.labelTarih.Text = "Tarih : " + this.Rapor.Tarih.ToLongDateString() + " " + this.Rapor.Tarih.ToLongTimeString();
 			this.textBoxSiparisNot.Text = this.Rapor.SiparisNot;
 			this.labelEmanetVarmi.Text = "Emanet Varmı : " + this.Rapor.EmanetVarmi.ToString().Replace("True", "Var").Replace("False", "Yok");
-			double num = 0.0;
-			double num2 = 0.0;
+			double toplamTutar = 0.0;
+			double toplamMiktar = 0.0;
 			foreach (DaRaporSiparis daRaporSiparis in list)
 			{
 				table.Rows.Add(new object[]
@@ -62,8 +62,8 @@ namespace MusteriYonetimi
 				});
 				// This sums the line totals before the discount. For 2 × 10.5 and 3 × 4 it gives
 				// 21 + 12 = 33.
-				num = daRaporSiparis.Fiyat * daRaporSiparis.Miktar + num;
-				num2 += daRaporSiparis.Miktar;
+				toplamTutar = daRaporSiparis.Fiyat * daRaporSiparis.Miktar + toplamTutar;
+				toplamMiktar += daRaporSiparis.Miktar;
 			}
 			this.dataGridViewSiparis.DataSource = table;
 			// Column 0 is the ID. It must stay the first column added to the table, or the wrong
@@ -71,8 +71,8 @@ namespace MusteriYonetimi
 			this.dataGridViewSiparis.Columns[0].Visible = false;
 			// The discount comes off once, from the whole sum. With the sum above and Iskonto 3,
 			// the label shows 30.
-			this.labelToplamTutar.Text = "Toplam Tutar: " + Public.ParaFormatla(num - this.Rapor.Iskonto) + " TL";
-			this.labelToplamSiparis.Text = "Toplam Miktar : " + num2 + " adet";
+			this.labelToplamTutar.Text = "Toplam Tutar: " + Public.ParaFormatla(toplamTutar - this.Rapor.Iskonto) + " TL";
+			this.labelToplamSiparis.Text = "Toplam Miktar : " + toplamMiktar + " adet";
 		}
 
 		private void buttonAdresGuncelle_Click(object sender, EventArgs e)

@@ -27,7 +27,7 @@ namespace MusteriYonetimi
 
 		private void timer1_Tick(object sender, EventArgs e)
 		{
-			int num = 0;
+			int uyariSayisi = 0;
 			FormCollection openForms = Application.OpenForms;
 			for (int i = 0; i < openForms.Count; i++)
 			{
@@ -35,16 +35,16 @@ namespace MusteriYonetimi
 				// this notice.
 				if (openForms[i].Name == "SagAltUyari")
 				{
-					num++;
+					uyariSayisi++;
 				}
 			}
 			// Each open notice lifts the new one by its height plus 5 px. With height 59 and three
 			// open, it sits 15 + 177 px above the bottom.
-			int num2 = base.Size.Height * num;
+			int toplamYukseklik = base.Size.Height * uyariSayisi;
 			// The 200 px slide runs within one tick, redrawing at each step.
 			for (int j = 200; j >= 0; j--)
 			{
-				base.Location = new Point(this.workingArea.Right - base.Size.Width, this.workingArea.Bottom - num * 5 - num2 + j);
+				base.Location = new Point(this.workingArea.Right - base.Size.Width, this.workingArea.Bottom - uyariSayisi * 5 - toplamYukseklik + j);
 				base.Refresh();
 			}
 			// Stopping here makes the slide happen only once.
