@@ -153,7 +153,7 @@ namespace MusteriYonetimi
 
             buttonRaporlamaExceleAktar.Visible = false;
             buttonRaporlamaListeYazdir.Visible = false;
-            labelRaporalamSadeceTutar.Visible = false;
+            labelRaporlamaSadeceTutar.Visible = false;
             labelRaporlamaToplamMiktar.Visible = true;
             labelRaporlamaToplamTutarBorc.Visible = false;
             buttonRaporlamaSecilenleriSil.Visible = false;
@@ -166,7 +166,7 @@ namespace MusteriYonetimi
                 table.Columns.Add("Miktar/Adet");
                 table.Columns.Add("ToplamTutar");
 
-                List<DaRaporSiparis> liste = new DaRaporSiparis().HepsiniGetir(null, null, null, null, comboBoxRaporlamaSiparisUrnAdi.Text, dateTimePickerAdisoyn1.Value.AddDays(-1), dateTimePickerAdisyon2.Value);
+                List<DaRaporSiparis> liste = new DaRaporSiparis().HepsiniGetir(null, null, null, null, comboBoxRaporlamaSiparisUrnAdi.Text, dateTimePickerAdisyon1.Value.AddDays(-1), dateTimePickerAdisyon2.Value);
                 YeniListe.Clear();
                 foreach (var item in liste)
                 {
@@ -207,7 +207,7 @@ namespace MusteriYonetimi
 
                 double toplamtutar = 0;
                 double toplamadet = 0;
-                foreach (var item in new DaRaporSiparis().HepsiniGetir(null, null, null, null, comboBoxRaporlamaSiparisUrnAdi.Text, dateTimePickerAdisoyn1.Value.AddDays(-1), dateTimePickerAdisyon2.Value))
+                foreach (var item in new DaRaporSiparis().HepsiniGetir(null, null, null, null, comboBoxRaporlamaSiparisUrnAdi.Text, dateTimePickerAdisyon1.Value.AddDays(-1), dateTimePickerAdisyon2.Value))
                 {
                     toplamtutar += item.ToplamTutar;
                     toplamadet += item.Miktar;

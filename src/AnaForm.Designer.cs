@@ -56,10 +56,10 @@ namespace MusteriYonetimi
             this.label10 = new Label();
             this.comboBoxRaporlamaOdemeSekli = new ComboBox();
             this.label11 = new Label();
-            this.comboBoxRaporlamaServisPerssonel = new ComboBox();
+            this.comboBoxRaporlamaServisPersonel = new ComboBox();
             this.buttonRaporlama = new Button();
             this.label12 = new Label();
-            this.dateTimePickerAdisoyn1 = new DateTimePicker();
+            this.dateTimePickerAdisyon1 = new DateTimePicker();
             this.dateTimePickerAdisyon2 = new DateTimePicker();
             this.label13 = new Label();
             this.comboBoxRaporlamaSiparisUrnAdi = new ComboBox();
@@ -70,7 +70,7 @@ namespace MusteriYonetimi
             this.dataGridViewRaporlamaSiparis = new DataGridView();
             this.labelRaporlamaToplamTutar = new Label();
             this.labelRaporlamaToplamTutarBorc = new Label();
-            this.labelRaporalamSadeceTutar = new Label();
+            this.labelRaporlamaSadeceTutar = new Label();
             this.labelRaporlamaToplamMiktar = new Label();
             this.buttonRaporlamaExceleAktar = new Button();
             this.buttonRaporlamaListeYazdir = new Button();
@@ -213,10 +213,10 @@ namespace MusteriYonetimi
             this.tabPageRaporlama.Controls.Add(this.label10);
             this.tabPageRaporlama.Controls.Add(this.comboBoxRaporlamaOdemeSekli);
             this.tabPageRaporlama.Controls.Add(this.label11);
-            this.tabPageRaporlama.Controls.Add(this.comboBoxRaporlamaServisPerssonel);
+            this.tabPageRaporlama.Controls.Add(this.comboBoxRaporlamaServisPersonel);
             this.tabPageRaporlama.Controls.Add(this.buttonRaporlama);
             this.tabPageRaporlama.Controls.Add(this.label12);
-            this.tabPageRaporlama.Controls.Add(this.dateTimePickerAdisoyn1);
+            this.tabPageRaporlama.Controls.Add(this.dateTimePickerAdisyon1);
             this.tabPageRaporlama.Controls.Add(this.dateTimePickerAdisyon2);
             this.tabPageRaporlama.Controls.Add(this.label13);
             this.tabPageRaporlama.Controls.Add(this.comboBoxRaporlamaSiparisUrnAdi);
@@ -227,7 +227,7 @@ namespace MusteriYonetimi
             this.tabPageRaporlama.Controls.Add(this.dataGridViewRaporlamaSiparis);
             this.tabPageRaporlama.Controls.Add(this.labelRaporlamaToplamTutar);
             this.tabPageRaporlama.Controls.Add(this.labelRaporlamaToplamTutarBorc);
-            this.tabPageRaporlama.Controls.Add(this.labelRaporalamSadeceTutar);
+            this.tabPageRaporlama.Controls.Add(this.labelRaporlamaSadeceTutar);
             this.tabPageRaporlama.Controls.Add(this.labelRaporlamaToplamMiktar);
             this.tabPageRaporlama.Controls.Add(this.buttonRaporlamaExceleAktar);
             this.tabPageRaporlama.Controls.Add(this.buttonRaporlamaListeYazdir);
@@ -485,12 +485,12 @@ namespace MusteriYonetimi
             this.label11.Location = new Point(378, 43);
             this.label11.Name = "label11";
             this.label11.Text = "Servis Personeli:";
-            this.comboBoxRaporlamaServisPerssonel.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBoxRaporlamaServisPerssonel.Items.AddRange(new object[] {
+            this.comboBoxRaporlamaServisPersonel.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxRaporlamaServisPersonel.Items.AddRange(new object[] {
             "Hepsi"});
-            this.comboBoxRaporlamaServisPerssonel.Location = new Point(478, 39);
-            this.comboBoxRaporlamaServisPerssonel.Name = "comboBoxRaporlamaServisPerssonel";
-            this.comboBoxRaporlamaServisPerssonel.Size = new Size(130, 21);
+            this.comboBoxRaporlamaServisPersonel.Location = new Point(478, 39);
+            this.comboBoxRaporlamaServisPersonel.Name = "comboBoxRaporlamaServisPersonel";
+            this.comboBoxRaporlamaServisPersonel.Size = new Size(130, 21);
             this.buttonRaporlama.Image = global::MusteriYonetimi.Properties.Resources.Raporla;
             this.buttonRaporlama.ImageAlign = ContentAlignment.MiddleLeft;
             this.buttonRaporlama.Location = new Point(620, 36);
@@ -503,10 +503,10 @@ namespace MusteriYonetimi
             this.label12.Location = new Point(8, 77);
             this.label12.Name = "label12";
             this.label12.Text = "Adisyon:";
-            this.dateTimePickerAdisoyn1.Format = DateTimePickerFormat.Short;
-            this.dateTimePickerAdisoyn1.Location = new Point(75, 73);
-            this.dateTimePickerAdisoyn1.Name = "dateTimePickerAdisoyn1";
-            this.dateTimePickerAdisoyn1.Size = new Size(100, 20);
+            this.dateTimePickerAdisyon1.Format = DateTimePickerFormat.Short;
+            this.dateTimePickerAdisyon1.Location = new Point(75, 73);
+            this.dateTimePickerAdisyon1.Name = "dateTimePickerAdisyon1";
+            this.dateTimePickerAdisyon1.Size = new Size(100, 20);
             this.dateTimePickerAdisyon2.Format = DateTimePickerFormat.Short;
             this.dateTimePickerAdisyon2.Location = new Point(185, 73);
             this.dateTimePickerAdisyon2.Name = "dateTimePickerAdisyon2";
@@ -572,10 +572,10 @@ namespace MusteriYonetimi
             this.labelRaporlamaToplamTutarBorc.Location = new Point(248, 572);
             this.labelRaporlamaToplamTutarBorc.Name = "labelRaporlamaToplamTutarBorc";
             this.labelRaporlamaToplamTutarBorc.Size = new Size(230, 20);
-            this.labelRaporalamSadeceTutar.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.labelRaporalamSadeceTutar.Location = new Point(488, 572);
-            this.labelRaporalamSadeceTutar.Name = "labelRaporalamSadeceTutar";
-            this.labelRaporalamSadeceTutar.Size = new Size(230, 20);
+            this.labelRaporlamaSadeceTutar.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.labelRaporlamaSadeceTutar.Location = new Point(488, 572);
+            this.labelRaporlamaSadeceTutar.Name = "labelRaporlamaSadeceTutar";
+            this.labelRaporlamaSadeceTutar.Size = new Size(230, 20);
             this.labelRaporlamaToplamMiktar.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.labelRaporlamaToplamMiktar.Location = new Point(728, 572);
             this.labelRaporlamaToplamMiktar.Name = "labelRaporlamaToplamMiktar";
@@ -988,10 +988,10 @@ namespace MusteriYonetimi
         private Label label10;
         private ComboBox comboBoxRaporlamaOdemeSekli;
         private Label label11;
-        private ComboBox comboBoxRaporlamaServisPerssonel;
+        private ComboBox comboBoxRaporlamaServisPersonel;
         private Button buttonRaporlama;
         private Label label12;
-        private DateTimePicker dateTimePickerAdisoyn1;
+        private DateTimePicker dateTimePickerAdisyon1;
         private DateTimePicker dateTimePickerAdisyon2;
         private Label label13;
         private ComboBox comboBoxRaporlamaSiparisUrnAdi;
@@ -1002,7 +1002,7 @@ namespace MusteriYonetimi
         private DataGridView dataGridViewRaporlamaSiparis;
         private Label labelRaporlamaToplamTutar;
         private Label labelRaporlamaToplamTutarBorc;
-        private Label labelRaporalamSadeceTutar;
+        private Label labelRaporlamaSadeceTutar;
         private Label labelRaporlamaToplamMiktar;
         private Button buttonRaporlamaExceleAktar;
         private Button buttonRaporlamaListeYazdir;

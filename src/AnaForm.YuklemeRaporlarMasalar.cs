@@ -25,7 +25,7 @@ namespace MusteriYonetimi
             foreach (var item in new DaKullanici().HepsiniGetir(null, null, null))
             {
                 comboBoxSiparislerPersonel.Items.Add(item.KullaniciAdi);
-                comboBoxRaporlamaServisPerssonel.Items.Add(item.KullaniciAdi);
+                comboBoxRaporlamaServisPersonel.Items.Add(item.KullaniciAdi);
             }
             foreach (string printer in PrinterSettings.InstalledPrinters)
             {
@@ -59,7 +59,7 @@ namespace MusteriYonetimi
 
             buttonRaporlamaExceleAktar.Visible = true;
             buttonRaporlamaListeYazdir.Visible = true;
-            labelRaporalamSadeceTutar.Visible = true;
+            labelRaporlamaSadeceTutar.Visible = true;
             labelRaporlamaToplamMiktar.Visible = true;
             labelRaporlamaToplamTutarBorc.Visible = true;
             buttonRaporlamaSecilenleriSil.Visible = true;
@@ -68,7 +68,7 @@ namespace MusteriYonetimi
             Func<ComboBox, bool?> evetHayir = t => t.Text == "Evet" ? true : t.Text == "Hayır" ? false : (bool?)null;
             RaporList = new DaRapor().HepsiniGetir(Tarih1: dateTimePickerRaporlamaBaslamaTarih.Value.Date, Tarih2: dateTimePickerRaporlamaTarihBitis.Value.Date.AddDays(1),
                 AdSoyad: textBoxRaporlamaAdSoyad.Text, emanetVarmi: evetHayir(comboBoxRaporlamaEmanetVarmi), borcBakiye: evetHayir(comboBoxRaporlamaBorcBakiye),
-                Tip: secim(comboBoxRaporlamaSiparisTip), OdemeSekli: secim(comboBoxRaporlamaOdemeSekli), ServisPersonelAd: secim(comboBoxRaporlamaServisPerssonel), OrderBy: "Tarih");
+                Tip: secim(comboBoxRaporlamaSiparisTip), OdemeSekli: secim(comboBoxRaporlamaOdemeSekli), ServisPersonelAd: secim(comboBoxRaporlamaServisPersonel), OrderBy: "Tarih");
             DataTable dt = new DataTable();
             dt.Columns.Add(new DataColumn("Seç", typeof(bool)));
             dt.Columns.Add("ID");
@@ -102,7 +102,7 @@ namespace MusteriYonetimi
             dataGridViewRaporlama.DataSource = dt;
             labelRaporlamaToplamTutar.Text = "Toplam Tutar:" + Public.ParaFormatla(toplam) + " TL";
             labelRaporlamaToplamTutarBorc.Text = "Borç/Bakiye:" + Public.ParaFormatla(borc) + " TL";
-            labelRaporalamSadeceTutar.Text = "Borçsuz Tutar:" + Public.ParaFormatla(toplam - borc) + " TL";
+            labelRaporlamaSadeceTutar.Text = "Borçsuz Tutar:" + Public.ParaFormatla(toplam - borc) + " TL";
             labelRaporlamaToplamMiktar.Text = "Toplam Adet:" + adet.ToString() + "  adet";
         }
 

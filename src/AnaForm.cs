@@ -179,14 +179,14 @@ namespace MusteriYonetimi
                 {
                     dateTimePickerRaporlamaBaslamaTarih.Value = DateTime.Now;
                     dateTimePickerRaporlamaTarihBitis.Value = DateTime.Now.AddDays(1);
-                    dateTimePickerAdisoyn1.Value = DateTime.Now;
+                    dateTimePickerAdisyon1.Value = DateTime.Now;
                     dateTimePickerAdisyon2.Value = DateTime.Now.AddDays(1);
                     comboBoxRaporlamaEmanetVarmi.Text = "Hepsi";
                     comboBoxRaporlamaBorcBakiye.Text = "Hepsi";
                     comboBoxRaporlamaSiparisTip.Text = "Hepsi";
                     textBoxRaporlamaAdSoyad.Focus();
                     comboBoxRaporlamaOdemeSekli.Text = "Hepsi";
-                    comboBoxRaporlamaServisPerssonel.Text = "Hepsi";
+                    comboBoxRaporlamaServisPersonel.Text = "Hepsi";
                     buttonRaporlama_Click(null, null);
                     DataTable dt = new DataTable();
                     dt.Columns.Add("Adi");

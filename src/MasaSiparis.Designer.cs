@@ -29,7 +29,7 @@ namespace MusteriYonetimi
             this.label7 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
-            this.labelToplamMikatar = new System.Windows.Forms.Label();
+            this.labelToplamMiktar = new System.Windows.Forms.Label();
             this.labelToplamTutar2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.labelToplamTutar = new System.Windows.Forms.Label();
@@ -44,7 +44,7 @@ namespace MusteriYonetimi
             this.label1 = new System.Windows.Forms.Label();
             this.buttonKaydet = new System.Windows.Forms.Button();
             this.buttonHesapKes = new System.Windows.Forms.Button();
-            this.labelKulanici = new System.Windows.Forms.Label();
+            this.labelKullanici = new System.Windows.Forms.Label();
             this.comboBoxOdemeSekli = new System.Windows.Forms.ComboBox();
             this.label9 = new System.Windows.Forms.Label();
             this.checkBoxFisYazdir = new System.Windows.Forms.CheckBox();
@@ -126,7 +126,7 @@ namespace MusteriYonetimi
             this.panel2.Controls.Add(this.label7);
             this.panel2.Controls.Add(this.label6);
             this.panel2.Controls.Add(this.label5);
-            this.panel2.Controls.Add(this.labelToplamMikatar);
+            this.panel2.Controls.Add(this.labelToplamMiktar);
             this.panel2.Controls.Add(this.labelToplamTutar2);
             this.panel2.Controls.Add(this.label3);
             this.panel2.Controls.Add(this.labelToplamTutar);
@@ -191,16 +191,16 @@ namespace MusteriYonetimi
             this.label5.Text = "TOPLAM TUTAR";
             this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // labelToplamMikatar
+            // labelToplamMiktar
             // 
-            this.labelToplamMikatar.BackColor = System.Drawing.Color.PaleTurquoise;
-            this.labelToplamMikatar.Font = new System.Drawing.Font("Lucida Fax", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.labelToplamMikatar.Location = new System.Drawing.Point(222, 531);
-            this.labelToplamMikatar.Name = "labelToplamMikatar";
-            this.labelToplamMikatar.Size = new System.Drawing.Size(113, 34);
-            this.labelToplamMikatar.TabIndex = 0;
-            this.labelToplamMikatar.Text = "0 adet";
-            this.labelToplamMikatar.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.labelToplamMiktar.BackColor = System.Drawing.Color.PaleTurquoise;
+            this.labelToplamMiktar.Font = new System.Drawing.Font("Lucida Fax", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.labelToplamMiktar.Location = new System.Drawing.Point(222, 531);
+            this.labelToplamMiktar.Name = "labelToplamMiktar";
+            this.labelToplamMiktar.Size = new System.Drawing.Size(113, 34);
+            this.labelToplamMiktar.TabIndex = 0;
+            this.labelToplamMiktar.Text = "0 adet";
+            this.labelToplamMiktar.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // labelToplamTutar2
             // 
@@ -377,17 +377,17 @@ namespace MusteriYonetimi
             this.buttonHesapKes.UseVisualStyleBackColor = false;
             this.buttonHesapKes.Click += new System.EventHandler(this.buttonHesapKes_Click);
             // 
-            // labelKulanici
+            // labelKullanici
             // 
-            this.labelKulanici.BackColor = System.Drawing.Color.Cornsilk;
-            this.labelKulanici.Font = new System.Drawing.Font("Arial", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.labelKulanici.Location = new System.Drawing.Point(6, 637);
-            this.labelKulanici.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.labelKulanici.Name = "labelKulanici";
-            this.labelKulanici.Size = new System.Drawing.Size(240, 37);
-            this.labelKulanici.TabIndex = 12;
-            this.labelKulanici.Text = "label1";
-            this.labelKulanici.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelKullanici.BackColor = System.Drawing.Color.Cornsilk;
+            this.labelKullanici.Font = new System.Drawing.Font("Arial", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.labelKullanici.Location = new System.Drawing.Point(6, 637);
+            this.labelKullanici.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.labelKullanici.Name = "labelKullanici";
+            this.labelKullanici.Size = new System.Drawing.Size(240, 37);
+            this.labelKullanici.TabIndex = 12;
+            this.labelKullanici.Text = "label1";
+            this.labelKullanici.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // comboBoxOdemeSekli
             // 
@@ -619,7 +619,7 @@ namespace MusteriYonetimi
             this.Controls.Add(this.checkBoxFisYazdir);
             this.Controls.Add(this.label9);
             this.Controls.Add(this.comboBoxOdemeSekli);
-            this.Controls.Add(this.labelKulanici);
+            this.Controls.Add(this.labelKullanici);
             this.Controls.Add(this.buttonHesapKes);
             this.Controls.Add(this.buttonKaydet);
             this.Controls.Add(this.panel2);
@@ -656,7 +656,7 @@ namespace MusteriYonetimi
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.Label labelToplamMikatar;
+        private System.Windows.Forms.Label labelToplamMiktar;
         private System.Windows.Forms.Label labelToplamTutar2;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label labelToplamTutar;
@@ -670,7 +670,7 @@ namespace MusteriYonetimi
         private System.Windows.Forms.ImageList imageListStok;
         private System.Windows.Forms.Button buttonKaydet;
         private System.Windows.Forms.Button buttonHesapKes;
-        private System.Windows.Forms.Label labelKulanici;
+        private System.Windows.Forms.Label labelKullanici;
         private System.Windows.Forms.ListBox listBoxGruplar;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.TextBox textBoxIskonto;

@@ -83,7 +83,7 @@ namespace MusteriYonetimi
             }
 
             textBoxIskonto.Text = MasaList[0].Iskonto + "";
-            labelKulanici.Text = "KULLANICI : " + MasaList[0].Kullanici;
+            labelKullanici.Text = "KULLANICI : " + MasaList[0].Kullanici;
 
 
             var Siparisler = new DaSiparis().HepsiniGetir(null, null, null, MasaList[0].ID);
@@ -228,7 +228,7 @@ namespace MusteriYonetimi
             // Example: items totalling 120 with Iskonto 20 show "100 TL".
             labelToplamTutar.Text = Public.ParaFormatla(ToplamTutar - MasaList[0].Iskonto) + " TL";
             labelToplamTutar2.Text = labelToplamTutar.Text;
-            labelToplamMikatar.Text = ToplamMiktar + " adet";
+            labelToplamMiktar.Text = ToplamMiktar + " adet";
 
         }
         private void dataGridViewSiparis_DoubleClick(object sender, EventArgs e)

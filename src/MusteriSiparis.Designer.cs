@@ -48,9 +48,9 @@ namespace MusteriYonetimi
             this.label7 = new System.Windows.Forms.Label();
             this.textBoxIskonto = new System.Windows.Forms.TextBox();
             this.label6 = new System.Windows.Forms.Label();
-            this.labelToplamMikatar = new System.Windows.Forms.Label();
+            this.labelToplamMiktar = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
-            this.labelKulanici = new System.Windows.Forms.Label();
+            this.labelKullanici = new System.Windows.Forms.Label();
             this.checkBoxFisYazdir = new System.Windows.Forms.CheckBox();
             this.buttonKaydet = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
@@ -299,7 +299,7 @@ namespace MusteriYonetimi
             this.panel2.Controls.Add(this.textBoxIskonto);
             this.panel2.Controls.Add(this.label7);
             this.panel2.Controls.Add(this.label6);
-            this.panel2.Controls.Add(this.labelToplamMikatar);
+            this.panel2.Controls.Add(this.labelToplamMiktar);
             this.panel2.Controls.Add(this.label3);
             this.panel2.Controls.Add(this.labelToplamTutar);
             this.panel2.Controls.Add(this.dataGridViewSiparis);
@@ -376,15 +376,15 @@ namespace MusteriYonetimi
             this.label6.Text = "TOPLAM MİKTAR";
             this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // labelToplamMikatar
+            // labelToplamMiktar
             // 
-            this.labelToplamMikatar.BackColor = System.Drawing.Color.PaleTurquoise;
-            this.labelToplamMikatar.Font = new System.Drawing.Font("Lucida Fax", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.labelToplamMikatar.Location = new System.Drawing.Point(340, 425);
-            this.labelToplamMikatar.Name = "labelToplamMikatar";
-            this.labelToplamMikatar.Size = new System.Drawing.Size(140, 34);
-            this.labelToplamMikatar.Text = "0 adet";
-            this.labelToplamMikatar.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.labelToplamMiktar.BackColor = System.Drawing.Color.PaleTurquoise;
+            this.labelToplamMiktar.Font = new System.Drawing.Font("Lucida Fax", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.labelToplamMiktar.Location = new System.Drawing.Point(340, 425);
+            this.labelToplamMiktar.Name = "labelToplamMiktar";
+            this.labelToplamMiktar.Size = new System.Drawing.Size(140, 34);
+            this.labelToplamMiktar.Text = "0 adet";
+            this.labelToplamMiktar.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // label3
             // 
@@ -395,15 +395,15 @@ namespace MusteriYonetimi
             this.label3.Name = "label3";
             this.label3.Text = "* Siparişi silmek içine üstüne tıklayınız";
             // 
-            // labelKulanici
+            // labelKullanici
             // 
-            this.labelKulanici.BackColor = System.Drawing.Color.Cornsilk;
-            this.labelKulanici.Font = new System.Drawing.Font("Arial", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
-            this.labelKulanici.Location = new System.Drawing.Point(8, 687);
-            this.labelKulanici.Name = "labelKulanici";
-            this.labelKulanici.Size = new System.Drawing.Size(240, 37);
-            this.labelKulanici.Text = "label1";
-            this.labelKulanici.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelKullanici.BackColor = System.Drawing.Color.Cornsilk;
+            this.labelKullanici.Font = new System.Drawing.Font("Arial", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(162)));
+            this.labelKullanici.Location = new System.Drawing.Point(8, 687);
+            this.labelKullanici.Name = "labelKullanici";
+            this.labelKullanici.Size = new System.Drawing.Size(240, 37);
+            this.labelKullanici.Text = "label1";
+            this.labelKullanici.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // checkBoxFisYazdir
             // 
@@ -434,7 +434,7 @@ namespace MusteriYonetimi
             this.BackColor = System.Drawing.SystemColors.ControlLightLight;
             this.ClientSize = new System.Drawing.Size(990, 732);
             this.Controls.Add(this.checkBoxFisYazdir);
-            this.Controls.Add(this.labelKulanici);
+            this.Controls.Add(this.labelKullanici);
             this.Controls.Add(this.buttonKaydet);
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
@@ -492,9 +492,9 @@ namespace MusteriYonetimi
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.TextBox textBoxIskonto;
         private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.Label labelToplamMikatar;
+        private System.Windows.Forms.Label labelToplamMiktar;
         private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label labelKulanici;
+        private System.Windows.Forms.Label labelKullanici;
         private System.Windows.Forms.CheckBox checkBoxFisYazdir;
         private System.Windows.Forms.Button buttonKaydet;
     }

@@ -28,7 +28,7 @@ namespace MusteriYonetimi
 
         private void MusteriSiparis_Load(object sender, EventArgs e)
         {
-            labelKulanici.Text = "KULLANICI : " + Public.AktifKullanici.KullaniciAdi;
+            labelKullanici.Text = "KULLANICI : " + Public.AktifKullanici.KullaniciAdi;
 
             comboBoxServisPersonel.Items.Add("");
             foreach (DaKullanici Kullanici in new DaKullanici().HepsiniGetir(null, null, null))
@@ -184,7 +184,7 @@ namespace MusteriYonetimi
             dataGridViewSiparis.Columns[1].DefaultCellStyle.ForeColor = Color.Brown;
             dataGridViewSiparis.Columns[4].DefaultCellStyle.BackColor = Color.Cornsilk;
             labelToplamTutar.Text = Public.ParaFormatla(ToplamTutar) + " TL";
-            labelToplamMikatar.Text = ToplamMiktar + " adet";
+            labelToplamMiktar.Text = ToplamMiktar + " adet";
         }
         private void dataGridViewSiparis_Click(object sender, EventArgs e)
         {

@@ -54,7 +54,7 @@ namespace MusteriYonetimi.Tests
             Func<string, string> etiket = ad => TestDb.Alan<Label>(form, ad).Text;
             Assert.Equal("Toplam Tutar:" + Public.ParaFormatla(140) + " TL", etiket("labelRaporlamaToplamTutar"));
             Assert.Equal("Borç/Bakiye:" + Public.ParaFormatla(50) + " TL", etiket("labelRaporlamaToplamTutarBorc"));
-            Assert.Equal("Borçsuz Tutar:" + Public.ParaFormatla(90) + " TL", etiket("labelRaporalamSadeceTutar"));
+            Assert.Equal("Borçsuz Tutar:" + Public.ParaFormatla(90) + " TL", etiket("labelRaporlamaSadeceTutar"));
             Assert.Equal("Toplam Adet:3  adet", etiket("labelRaporlamaToplamMiktar"));
             DataTable dt = (DataTable)TestDb.Alan<DataGridView>(form, "dataGridViewRaporlama").DataSource;
             Assert.Equal(new[] { "Seç", "ID" }, new[] { dt.Columns[0].ColumnName, dt.Columns[1].ColumnName });
