@@ -31,7 +31,7 @@ namespace MusteriYonetimi
             dataGridViewListe.Columns[2].Visible = false;
         }
 
-        private void buttonKullaniciEkle_Click(object sender, EventArgs e)
+        private void buttonEkle_Click(object sender, EventArgs e)
         {
             labelIslem.Text = "Ekle"; textBoxAdi.Text = "";
             // At 342 the form is tall enough to show groupBoxEkle, which sits at y 195, just below
@@ -39,7 +39,7 @@ namespace MusteriYonetimi
             this.Height = 342;
         }
 
-        private void button1AyarlariKaydet_Click(object sender, EventArgs e)
+        private void buttonKaydet_Click(object sender, EventArgs e)
         {
             // The hidden labelIslem text is the mode flag: "Ekle" inserts, "Duzenle" updates the
             // selected row.
@@ -109,10 +109,10 @@ namespace MusteriYonetimi
             ComponentResourceManager resources = new ComponentResourceManager(typeof(GrupTanim));
             this.labelIslem = new Label();
             this.buttonSil = new Button();
-            this.buttonKullaniciEkle = new Button();
+            this.buttonEkle = new Button();
             this.dataGridViewListe = new DataGridView();
             this.labelEkleBaslik = new Label();
-            this.button1AyarlariKaydet = new Button();
+            this.buttonKaydet = new Button();
             this.groupBoxEkle = new GroupBox();
             this.textBoxAdi = new TextBox();
             this.label2 = new Label();
@@ -142,17 +142,17 @@ namespace MusteriYonetimi
             this.buttonSil.UseVisualStyleBackColor = true;
             this.buttonSil.Click += new EventHandler(this.buttonSil_Click);
             // 
-            // buttonKullaniciEkle
+            // buttonEkle
             // 
-            this.buttonKullaniciEkle.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(162)));
-            this.buttonKullaniciEkle.ForeColor = Color.OliveDrab;
-            this.buttonKullaniciEkle.Location = new Point(310, 3);
-            this.buttonKullaniciEkle.Name = "buttonKullaniciEkle";
-            this.buttonKullaniciEkle.Size = new Size(65, 27);
-            this.buttonKullaniciEkle.TabIndex = 19;
-            this.buttonKullaniciEkle.Text = "+ Ekle";
-            this.buttonKullaniciEkle.UseVisualStyleBackColor = true;
-            this.buttonKullaniciEkle.Click += new EventHandler(this.buttonKullaniciEkle_Click);
+            this.buttonEkle.Font = new Font("Microsoft Sans Serif", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(162)));
+            this.buttonEkle.ForeColor = Color.OliveDrab;
+            this.buttonEkle.Location = new Point(310, 3);
+            this.buttonEkle.Name = "buttonEkle";
+            this.buttonEkle.Size = new Size(65, 27);
+            this.buttonEkle.TabIndex = 19;
+            this.buttonEkle.Text = "+ Ekle";
+            this.buttonEkle.UseVisualStyleBackColor = true;
+            this.buttonEkle.Click += new EventHandler(this.buttonEkle_Click);
             // 
             // dataGridViewListe
             // 
@@ -181,25 +181,25 @@ namespace MusteriYonetimi
             this.labelEkleBaslik.TabIndex = 21;
             this.labelEkleBaslik.Text = "KULLANICILAR";
             // 
-            // button1AyarlariKaydet
+            // buttonKaydet
             // 
-            this.button1AyarlariKaydet.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(162)));
-            this.button1AyarlariKaydet.Image = global::MusteriYonetimi.Properties.Resources.Ok;
-            this.button1AyarlariKaydet.ImageAlign = ContentAlignment.MiddleLeft;
-            this.button1AyarlariKaydet.Location = new Point(250, 62);
-            this.button1AyarlariKaydet.Name = "button1AyarlariKaydet";
-            this.button1AyarlariKaydet.Size = new Size(104, 30);
-            this.button1AyarlariKaydet.TabIndex = 22;
-            this.button1AyarlariKaydet.Text = "KAYDET";
-            this.button1AyarlariKaydet.TextAlign = ContentAlignment.MiddleRight;
-            this.button1AyarlariKaydet.UseVisualStyleBackColor = true;
-            this.button1AyarlariKaydet.Click += new EventHandler(this.button1AyarlariKaydet_Click);
+            this.buttonKaydet.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(162)));
+            this.buttonKaydet.Image = global::MusteriYonetimi.Properties.Resources.Ok;
+            this.buttonKaydet.ImageAlign = ContentAlignment.MiddleLeft;
+            this.buttonKaydet.Location = new Point(250, 62);
+            this.buttonKaydet.Name = "buttonKaydet";
+            this.buttonKaydet.Size = new Size(104, 30);
+            this.buttonKaydet.TabIndex = 22;
+            this.buttonKaydet.Text = "KAYDET";
+            this.buttonKaydet.TextAlign = ContentAlignment.MiddleRight;
+            this.buttonKaydet.UseVisualStyleBackColor = true;
+            this.buttonKaydet.Click += new EventHandler(this.buttonKaydet_Click);
             // 
             // groupBoxEkle
             // 
             this.groupBoxEkle.Controls.Add(this.textBoxAdi);
             this.groupBoxEkle.Controls.Add(this.label2);
-            this.groupBoxEkle.Controls.Add(this.button1AyarlariKaydet);
+            this.groupBoxEkle.Controls.Add(this.buttonKaydet);
             this.groupBoxEkle.Location = new Point(8, 195);
             this.groupBoxEkle.Name = "groupBoxEkle";
             this.groupBoxEkle.Size = new Size(367, 103);
@@ -233,7 +233,7 @@ namespace MusteriYonetimi
             this.Controls.Add(this.groupBoxEkle);
             this.Controls.Add(this.labelIslem);
             this.Controls.Add(this.buttonSil);
-            this.Controls.Add(this.buttonKullaniciEkle);
+            this.Controls.Add(this.buttonEkle);
             this.Controls.Add(this.dataGridViewListe);
             this.Controls.Add(this.labelEkleBaslik);
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
@@ -250,10 +250,10 @@ namespace MusteriYonetimi
 
         private Label labelIslem;
         private Button buttonSil;
-        private Button buttonKullaniciEkle;
+        private Button buttonEkle;
         private DataGridView dataGridViewListe;
         private Label labelEkleBaslik;
-        private Button button1AyarlariKaydet;
+        private Button buttonKaydet;
         private GroupBox groupBoxEkle;
         private TextBox textBoxAdi;
         private Label label2;

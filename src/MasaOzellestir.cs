@@ -23,7 +23,7 @@ namespace MusteriYonetimi
         private Label label2;
         private ComboBox comboBoxGrup;
         private Button buttonGrupEkle;
-        private Button button1StokKaydet;
+        private Button buttonKaydet;
         private Label labelIslem;
         private TextBox textBoxEskiAdi;
         private Label label3;
@@ -78,7 +78,7 @@ namespace MusteriYonetimi
             this.comboBoxGrup.Text = secilenGrup;
         }
 
-        private void button1StokKaydet_Click(object sender, EventArgs e)
+        private void buttonKaydet_Click(object sender, EventArgs e)
         {
             if (!string.IsNullOrEmpty(this.textBoxYeniAdi.Text))
             {
@@ -124,7 +124,7 @@ namespace MusteriYonetimi
             this.label2 = new Label();
             this.comboBoxGrup = new ComboBox();
             this.buttonGrupEkle = new Button();
-            this.button1StokKaydet = new Button();
+            this.buttonKaydet = new Button();
             this.labelIslem = new Label();
             this.textBoxEskiAdi = new TextBox();
             this.label3 = new Label();
@@ -191,19 +191,19 @@ namespace MusteriYonetimi
             this.buttonGrupEkle.TextAlign = ContentAlignment.MiddleRight;
             this.buttonGrupEkle.UseVisualStyleBackColor = true;
             this.buttonGrupEkle.Click += new EventHandler(this.buttonGrupEkle_Click);
-            this.button1StokKaydet.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.button1StokKaydet.Font = new Font("Calibri", 10f, FontStyle.Bold, GraphicsUnit.Point, 162);
-            this.button1StokKaydet.Image = Resources.Ok;
-            this.button1StokKaydet.ImageAlign = ContentAlignment.MiddleLeft;
-            this.button1StokKaydet.Location = new Point(231, 191);
-            this.button1StokKaydet.Margin = new Padding(4);
-            this.button1StokKaydet.Name = "button1StokKaydet";
-            this.button1StokKaydet.Size = new Size(100, 31);
-            this.button1StokKaydet.TabIndex = 27;
-            this.button1StokKaydet.Text = "KAYDET";
-            this.button1StokKaydet.TextAlign = ContentAlignment.MiddleRight;
-            this.button1StokKaydet.UseVisualStyleBackColor = true;
-            this.button1StokKaydet.Click += new EventHandler(this.button1StokKaydet_Click);
+            this.buttonKaydet.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.buttonKaydet.Font = new Font("Calibri", 10f, FontStyle.Bold, GraphicsUnit.Point, 162);
+            this.buttonKaydet.Image = Resources.Ok;
+            this.buttonKaydet.ImageAlign = ContentAlignment.MiddleLeft;
+            this.buttonKaydet.Location = new Point(231, 191);
+            this.buttonKaydet.Margin = new Padding(4);
+            this.buttonKaydet.Name = "buttonKaydet";
+            this.buttonKaydet.Size = new Size(100, 31);
+            this.buttonKaydet.TabIndex = 27;
+            this.buttonKaydet.Text = "KAYDET";
+            this.buttonKaydet.TextAlign = ContentAlignment.MiddleRight;
+            this.buttonKaydet.UseVisualStyleBackColor = true;
+            this.buttonKaydet.Click += new EventHandler(this.buttonKaydet_Click);
             this.labelIslem.AutoSize = true;
             this.labelIslem.Font = new Font("Microsoft Sans Serif", 13f, FontStyle.Regular, GraphicsUnit.Point, 162);
             this.labelIslem.Location = new Point(35, 185);
@@ -234,7 +234,7 @@ namespace MusteriYonetimi
             this.Controls.Add(this.textBoxEskiAdi);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.labelIslem);
-            this.Controls.Add(this.button1StokKaydet);
+            this.Controls.Add(this.buttonKaydet);
             this.Controls.Add(this.buttonGrupEkle);
             this.Controls.Add(this.comboBoxGrup);
             this.Controls.Add(this.label2);

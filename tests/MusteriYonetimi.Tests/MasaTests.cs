@@ -16,13 +16,13 @@ namespace MusteriYonetimi.Tests
             TestDb.Yeni();
             GrupTanim grup = new GrupTanim { Tip = "Masa" };
             TestDb.Cagir(grup, "GrupTanim_Load", null, EventArgs.Empty);
-            TestDb.Cagir(grup, "buttonKullaniciEkle_Click", null, EventArgs.Empty);
+            TestDb.Cagir(grup, "buttonEkle_Click", null, EventArgs.Empty);
             TestDb.Alan<TextBox>(grup, "textBoxAdi").Text = "Bahçe";
-            TestDb.Cagir(grup, "button1AyarlariKaydet_Click", null, EventArgs.Empty);
+            TestDb.Cagir(grup, "buttonKaydet_Click", null, EventArgs.Empty);
             Assert.Equal("Bahçe", Assert.Single(new DaGrupTanim().HepsiniGetir(null, "Masa")).Adi);
-            TestDb.Cagir(grup, "buttonKullaniciEkle_Click", null, EventArgs.Empty);
+            TestDb.Cagir(grup, "buttonEkle_Click", null, EventArgs.Empty);
             TestDb.Alan<TextBox>(grup, "textBoxAdi").Text = "Salon";
-            TestDb.Cagir(grup, "button1AyarlariKaydet_Click", null, EventArgs.Empty);
+            TestDb.Cagir(grup, "buttonKaydet_Click", null, EventArgs.Empty);
 
             // The row clicked for editing is the one saved, though the selection moved on since.
             DataGridView gruplar = TestDb.Alan<DataGridView>(grup, "dataGridViewListe");
@@ -31,7 +31,7 @@ namespace MusteriYonetimi.Tests
             TestDb.Cagir(grup, "dataGridViewListe_Click", null, EventArgs.Empty);
             gruplar.Rows[1].Selected = true;
             TestDb.Alan<TextBox>(grup, "textBoxAdi").Text = "Teras";
-            TestDb.Cagir(grup, "button1AyarlariKaydet_Click", null, EventArgs.Empty);
+            TestDb.Cagir(grup, "buttonKaydet_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { "Salon", "Teras" }, new DaGrupTanim().HepsiniGetir(null, "Masa").Select(g => g.Adi));
 
             // The group chosen stays chosen when the window is activated again.
@@ -41,7 +41,7 @@ namespace MusteriYonetimi.Tests
             TestDb.Alan<ComboBox>(form, "comboBoxGrup").SelectedIndex = 1;
             TestDb.Cagir(form, "MasaOzellestir_Activated", null, EventArgs.Empty);
             TestDb.Alan<TextBox>(form, "textBoxYeniAdi").Text = "Bahçe 1";
-            TestDb.Cagir(form, "button1StokKaydet_Click", null, EventArgs.Empty);
+            TestDb.Cagir(form, "buttonKaydet_Click", null, EventArgs.Empty);
 
             DaMasaOzellestirme masa = Assert.Single(new DaMasaOzellestirme().HepsiniGetir(null, "MASA 2", null, null));
             Assert.Equal("Bahçe 1", masa.YeniAdi);
