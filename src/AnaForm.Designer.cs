@@ -30,7 +30,7 @@ namespace MusteriYonetimi
             this.comboBoxSiparislerPersonel = new ComboBox();
             this.buttonElleSiparisEkle = new Button();
             this.buttonSiparislerHesaplariKapat = new Button();
-            this.button1 = new Button();
+            this.buttonTest = new Button();
             this.axCIDv51 = new Axcidv5callerid.AxCIDv5();
             this.dataGridViewSiparisler = new DataGridView();
             this.label2 = new Label();
@@ -120,7 +120,7 @@ namespace MusteriYonetimi
             this.buttonTanimlarStokTanimlari = new Button();
             this.buttonLisansSatinal = new Button();
             this.contextMenuStripSiparisler = new ContextMenuStrip(this.components);
-            this.toolStripMenuItem1 = new ToolStripMenuItem();
+            this.siparişiAçToolStripMenuItem = new ToolStripMenuItem();
             this.yeniSiparişToolStripMenuItem = new ToolStripMenuItem();
             this.servisteToolStripMenuItem = new ToolStripMenuItem();
             this.teslimEdildiToolStripMenuItem = new ToolStripMenuItem();
@@ -172,7 +172,7 @@ namespace MusteriYonetimi
             this.tabPageSiparisler.Controls.Add(this.comboBoxSiparislerPersonel);
             this.tabPageSiparisler.Controls.Add(this.buttonElleSiparisEkle);
             this.tabPageSiparisler.Controls.Add(this.buttonSiparislerHesaplariKapat);
-            this.tabPageSiparisler.Controls.Add(this.button1);
+            this.tabPageSiparisler.Controls.Add(this.buttonTest);
             this.tabPageSiparisler.Controls.Add(this.axCIDv51);
             this.tabPageSiparisler.Controls.Add(this.dataGridViewSiparisler);
             this.tabPageSiparisler.Location = new Point(4, 22);
@@ -328,12 +328,12 @@ namespace MusteriYonetimi
             this.buttonSiparislerHesaplariKapat.Text = "Toplu Hesap Kes";
             this.buttonSiparislerHesaplariKapat.TextAlign = ContentAlignment.MiddleRight;
             this.buttonSiparislerHesaplariKapat.Click += new EventHandler(this.buttonSiparislerHesaplariKapat_Click);
-            this.button1.Location = new Point(640, 6);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(75, 28);
-            this.button1.Visible = false;
-            this.button1.Text = "TEST";
-            this.button1.Click += new EventHandler(this.button1_Click);
+            this.buttonTest.Location = new Point(640, 6);
+            this.buttonTest.Name = "buttonTest";
+            this.buttonTest.Size = new Size(75, 28);
+            this.buttonTest.Visible = false;
+            this.buttonTest.Text = "TEST";
+            this.buttonTest.Click += new EventHandler(this.buttonTest_Click);
             this.axCIDv51.Location = new Point(725, 6);
             this.axCIDv51.Name = "axCIDv51";
             this.axCIDv51.Size = new Size(24, 24);
@@ -829,17 +829,17 @@ namespace MusteriYonetimi
             this.buttonLisansSatinal.Text = "Lisans Satın Al";
             this.buttonLisansSatinal.Click += new EventHandler(this.buttonLisansSatinal_Click);
             this.contextMenuStripSiparisler.Items.AddRange(new ToolStripItem[] {
-            this.toolStripMenuItem1,
+            this.siparişiAçToolStripMenuItem,
             this.yeniSiparişToolStripMenuItem,
             this.servisteToolStripMenuItem,
             this.teslimEdildiToolStripMenuItem,
             this.iptalEtSilToolStripMenuItem});
             this.contextMenuStripSiparisler.Name = "contextMenuStripSiparisler";
             this.contextMenuStripSiparisler.Size = new Size(181, 114);
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new Size(180, 22);
-            this.toolStripMenuItem1.Text = "Siparişi Aç";
-            this.toolStripMenuItem1.Click += new EventHandler(this.toolStripMenuItem1_Click);
+            this.siparişiAçToolStripMenuItem.Name = "siparişiAçToolStripMenuItem";
+            this.siparişiAçToolStripMenuItem.Size = new Size(180, 22);
+            this.siparişiAçToolStripMenuItem.Text = "Siparişi Aç";
+            this.siparişiAçToolStripMenuItem.Click += new EventHandler(this.siparişiAçToolStripMenuItem_Click);
             this.yeniSiparişToolStripMenuItem.Image = global::MusteriYonetimi.Properties.Resources.DurumDegistir;
             this.yeniSiparişToolStripMenuItem.Name = "yeniSiparişToolStripMenuItem";
             this.yeniSiparişToolStripMenuItem.Size = new Size(180, 22);
@@ -962,7 +962,7 @@ namespace MusteriYonetimi
         private ComboBox comboBoxSiparislerPersonel;
         private Button buttonElleSiparisEkle;
         private Button buttonSiparislerHesaplariKapat;
-        private Button button1;
+        private Button buttonTest;
         private Axcidv5callerid.AxCIDv5 axCIDv51;
         private DataGridView dataGridViewSiparisler;
         private Label label2;
@@ -1052,7 +1052,7 @@ namespace MusteriYonetimi
         private Button buttonTanimlarStokTanimlari;
         private Button buttonLisansSatinal;
         private ContextMenuStrip contextMenuStripSiparisler;
-        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripMenuItem siparişiAçToolStripMenuItem;
         private ToolStripMenuItem yeniSiparişToolStripMenuItem;
         private ToolStripMenuItem servisteToolStripMenuItem;
         private ToolStripMenuItem teslimEdildiToolStripMenuItem;

@@ -441,7 +441,7 @@ namespace MusteriYonetimi
             güncelleToolStripMenuItem_Click(null, null);
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void siparişiAçToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (dataGridViewSiparisler.SelectedRows.Count > 0)
             {
@@ -475,7 +475,7 @@ namespace MusteriYonetimi
         {
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonTest_Click(object sender, EventArgs e)
         {
             Test form = new Test();
             form.Show();
@@ -575,7 +575,7 @@ namespace MusteriYonetimi
 
         private void dataGridViewSiparisler_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            toolStripMenuItem1_Click(null, null);
+            siparişiAçToolStripMenuItem_Click(null, null);
         }
 
         private void iptalEtSilToolStripMenuItem_Click(object sender, EventArgs e)

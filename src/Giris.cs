@@ -35,7 +35,7 @@ namespace MusteriYonetimi
 
         private PictureBox pictureBox3;
 
-        private Button button1;
+        private Button buttonTest;
 
         private IContainer components = null;
 
@@ -58,7 +58,7 @@ namespace MusteriYonetimi
             Public.Ayar = new DaAyar().HepsiniGetir(1)[0];
             if (Public.Ayar.MobilSistemAktif)
             {
-                TestMain.Calistir(true, Public.MobilPort);
+                MobilSunucu.Calistir(true, Public.MobilPort);
             }
             List<DaKullanici> list = new DaKullanici().HepsiniGetir(null, null, null);
             if (list.Count == 0)
@@ -126,7 +126,7 @@ namespace MusteriYonetimi
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonTest_Click(object sender, EventArgs e)
         {
         }
 
@@ -152,7 +152,7 @@ namespace MusteriYonetimi
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Giris));
             groupBox1 = new System.Windows.Forms.GroupBox();
-            button1 = new System.Windows.Forms.Button();
+            buttonTest = new System.Windows.Forms.Button();
             button1GirisYap = new System.Windows.Forms.Button();
             textBoxSifre = new System.Windows.Forms.TextBox();
             textBoxKullaniciAdi = new System.Windows.Forms.TextBox();
@@ -170,7 +170,7 @@ namespace MusteriYonetimi
             SuspendLayout();
             groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            groupBox1.Controls.Add(button1);
+            groupBox1.Controls.Add(buttonTest);
             groupBox1.Controls.Add(button1GirisYap);
             groupBox1.Controls.Add(textBoxSifre);
             groupBox1.Controls.Add(textBoxKullaniciAdi);
@@ -184,14 +184,14 @@ namespace MusteriYonetimi
             groupBox1.TabIndex = 1;
             groupBox1.TabStop = false;
             groupBox1.Text = "Kullanıcı Adı ve Şifre Giriniz";
-            button1.Location = new System.Drawing.Point(68, 151);
-            button1.Name = "button1";
-            button1.Size = new System.Drawing.Size(75, 23);
-            button1.TabIndex = 22;
-            button1.Text = "TEST";
-            button1.UseVisualStyleBackColor = true;
-            button1.Visible = false;
-            button1.Click += new System.EventHandler(button1_Click);
+            buttonTest.Location = new System.Drawing.Point(68, 151);
+            buttonTest.Name = "buttonTest";
+            buttonTest.Size = new System.Drawing.Size(75, 23);
+            buttonTest.TabIndex = 22;
+            buttonTest.Text = "TEST";
+            buttonTest.UseVisualStyleBackColor = true;
+            buttonTest.Visible = false;
+            buttonTest.Click += new System.EventHandler(buttonTest_Click);
             button1GirisYap.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 162);
             button1GirisYap.Image = Properties.Resources.Ok;
             button1GirisYap.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;

@@ -579,7 +579,7 @@ namespace MusteriYonetimi
 
             }
         }
-        public class TestMain
+        public class MobilSunucu
         {
             public static int Calistir(bool Durum, int Port)
             {
