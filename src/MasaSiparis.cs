@@ -153,7 +153,7 @@ namespace MusteriYonetimi
                 L.Font = new Font(f.FontFamily, f.Size, FontStyle.Bold);
                 // Images are added in the same order as tiles, so the last image index belongs to
                 // this tile.
-                L.ImageIndex = imageListStok.Images.Count - 1; // Ürün resmini alyoruz
+                L.ImageIndex = imageListStok.Images.Count - 1; // Ürün resmini alıyoruz
                 L.BackColor = Color.BlanchedAlmond;
                 L.ToolTipText = "Sipariş eklemek için çift tıklayınız.";
                 listViewStoklar.Items.Add(L);

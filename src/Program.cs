@@ -11,13 +11,13 @@ namespace MusteriYonetimi
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            bool createdNew; //Uygulamanın daha önce çalıı olmadığı durumlarda giren bool deikeni
+            bool createdNew; //Uygulamanın daha önce çalışmış olmadığı durumlarda giren bool değişkeni
             // Named system-wide, so any other process already holding "MusteriYonetimi" makes
             // createdNew false.
             Mutex myMutex = new Mutex(true, "MusteriYonetimi", out createdNew); //Tek bir uygulamayı uyarmak amacıyla new Mutex () kullanıyoruz
-            if (createdNew == false) //Uygulamanın daha önce çalıı olduğunda giren kod bloğu
+            if (createdNew == false) //Uygulamanın daha önce çalışmış olduğunda giren kod bloğu
             {
-                MessageBox.Show("Program zaten çalışıyor. (Görev yöneticisinden programı kapatınız)"); //Uygulamayı çalıtıramıyor
+                MessageBox.Show("Program zaten çalışıyor. (Görev yöneticisinden programı kapatınız)"); //Uygulamayı çalıştıramıyor
                 return;
             }
             Application.Run(new Giris());

@@ -30,7 +30,7 @@ namespace MusteriYonetimi.DataAccess
             //Bağlantı aç
             OleDbConnection baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
 
-            //Liste nesenesini tanımla
+            //Liste nesnesini tanımla
             List<DbAlanOlustur> liste = new List<DbAlanOlustur>();
 
             //Tablodaki alanları getir
