@@ -25,7 +25,7 @@ namespace MusteriYonetimi.DataAccess
         public static List<DbAlanOlustur> GetListField(string Table)
         {
             //Tabloyu Kontrol Et Yoksa Oluştur
-            TableCount(Table);
+            CreateTableIfMissing(Table);
 
             //Bağlantı aç
             OleDbConnection baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);
@@ -71,7 +71,7 @@ namespace MusteriYonetimi.DataAccess
             bool value = false;
             foreach (DbAlanOlustur el in List)
             {
-                // Compared without regard to case, as getTables compares table names.
+                // Compared without regard to case, as TableExists compares table names.
                 if (string.Equals(el.Field, Field, StringComparison.OrdinalIgnoreCase))
                 {
                     value = true;
@@ -86,9 +86,9 @@ namespace MusteriYonetimi.DataAccess
             return value;
         }
 
-        public static void TableCount(string TableName)
+        public static void CreateTableIfMissing(string TableName)
         {
-            if (!(getTables(TableName)))
+            if (!(TableExists(TableName)))
             {
                 string sqlString = "CREATE TABLE " + TableName;
                 sqlString += "(";
@@ -102,7 +102,7 @@ namespace MusteriYonetimi.DataAccess
             }
         }
 
-        public static bool getTables(string tableName)
+        public static bool TableExists(string tableName)
         {
             bool bulundu = false;
             OleDbConnection baglanti = Yardimci.BaglantiAc(Settings.VeritabaniSistem);

@@ -15,15 +15,15 @@ namespace MusteriYonetimi.Tests
         {
             string db = TestDb.Yeni();
 
-            DbAlanOlustur.TableCount("Deneme");
-            DbAlanOlustur.TableCount("DENEME");
+            DbAlanOlustur.CreateTableIfMissing("Deneme");
+            DbAlanOlustur.CreateTableIfMissing("DENEME");
             DbAlanOlustur.AlterTable("Deneme", "Adi", "TEXT(255)");
             DbAlanOlustur.AlterTable("Deneme", "Adi", "TEXT(255)");
             DbAlanOlustur.AlterTable("Deneme", "Aktif", "YESNO DEFAULT 0");
 
             Assert.Equal(new[] { "ID", "Adi", "Aktif" }, DbAlanOlustur.GetListField("Deneme").Select(a => a.Field));
-            Assert.True(DbAlanOlustur.getTables("deneme"));
-            Assert.False(DbAlanOlustur.getTables("Yok"));
+            Assert.True(DbAlanOlustur.TableExists("deneme"));
+            Assert.False(DbAlanOlustur.TableExists("Yok"));
 
             // A second start's schema update changes nothing and keeps the rows.
             Public.DbGuncelleme();
