@@ -60,11 +60,11 @@ namespace MusteriYonetimi
             else
             {
                 // A new order: the phone number is what follows "NMBR = " in the caller ID line;
-                // a known number brings its customer's name and addresses.
+                // a known number brings its customer's name and addresses (an empty one, none).
                 Siparis.Telefon = GelenVeri.Substring(GelenVeri.IndexOf("NMBR = ") + 7).Trim();
                 Siparis.SecilenAdres = "Adres1";
                 List<DaMusteri> Musteri = new DaMusteri().HepsiniGetir(Telefon: Siparis.Telefon);
-                if (Musteri.Count > 0)
+                if (Musteri.Count > 0 && Siparis.Telefon != "")
                 {
                     Siparis.MusteriID = Musteri[0].ID;
                     Siparis.AdSoyad = Musteri[0].AdSoyad;

@@ -87,6 +87,15 @@ namespace MusteriYonetimi.Tests
             Assert.Equal(musteri.ID, siparis.MusteriID);
             Assert.Equal("Telefon", siparis.Tip);
             Assert.Equal(5, siparis.ToplamTutar);
+
+            // "Elle Sipariş Ekle" passes the business phone, empty in a new database: it takes no customer.
+            f = Ac("Ekle", "NMBR = " + Public.Ayar.Telefon);
+            Assert.Equal("", TestDb.Alan<TextBox>(f, "textBoxAdSoyad").Text);
+            TestDb.Alan<TextBox>(f, "textBoxAdSoyad").Text = "Ali Veli";
+            TestDb.Alan<TextBox>(f, "textBoxTelefon").Text = "05551112233";
+            UrunSec(f, "Çay");
+            Kaydet(f);
+            Assert.Equal(Assert.Single(new DaMusteri().HepsiniGetir(Telefon: "05551112233")).ID, Assert.Single(new DaSiparisTek().HepsiniGetir(Telefon: "05551112233")).MusteriID);
         }
     }
 }
