@@ -369,7 +369,7 @@ namespace MusteriYonetimi
                                     SECİLENMASA += "<div style='padding:5px; font-weight:bold; border:1px solid #666; background-color:#fff;'>SİPARİŞLER";
                                     foreach (DaSiparis f in SİPARİSLER)
                                     {
-                                        SECİLENMASA += "<div>     &nbsp;&nbsp;&nbsp;         " + f.StokAdi + "  " + f.Miktar.ToString() + " adet - " + f.ToplamTutar.ToString() + " TL</div>";
+                                        SECİLENMASA += "<a href='/GirisYap/?Kadi=" + SimpleHttpServer.Kadi + "&Sifre=" + SimpleHttpServer.Sifre + "&SiparisSil&" + f.ID.ToString() + "'><div>     &nbsp;&nbsp;&nbsp;         " + f.StokAdi + "  " + f.Miktar.ToString() + " adet - " + f.ToplamTutar.ToString() + " TL</div></a>";
                                     } SECİLENMASA += "</div>";
                                 }
                                 SECİLENMASA += "<div style='padding:5px; width:200px; color:#fff; font-weight:bold; border:1px solid #666; margin-top:5px; background-color:#cc0000;'>"; SECİLENMASA += "<a href='/GirisYap/?Kadi=" + SimpleHttpServer.Kadi + "&Sifre=" + SimpleHttpServer.Sifre + "&SiparisYazdir&" + parametrelerx[3] + "' style='color:#fff;'>Yazdır (Mutfağa gönder)</a>"; SECİLENMASA += "</div>";

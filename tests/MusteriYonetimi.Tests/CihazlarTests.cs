@@ -123,7 +123,8 @@ namespace MusteriYonetimi.Tests
             Assert.Contains(">Ayran</div>", grup);
             Assert.DoesNotContain(">Kumpir</div>", grup);
 
-            Iste(Giris + "&SiparisSil&" + satir.ID);
+            // Each listed line links to its removal.
+            Iste(Regex.Match(sayfa, "href='(/GirisYap/[^']*&SiparisSil&" + satir.ID + ")'").Groups[1].Value);
             Assert.Empty(new DaSiparis().HepsiniGetir(TekSiparisID: masa.ID));
             Assert.Equal(0, new DaSiparisTek().HepsiniGetir(masa.ID)[0].ToplamTutar);
         }
